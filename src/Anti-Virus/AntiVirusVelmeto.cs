@@ -9,11 +9,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Obvilix.Console.Common;
-using Obvilix.Console.ManagementConsoleWrapper;
 using Obvilix.Console.SDK;
 using Obvilix.Console.SDK.Datastore;
 using Microsoft.Win32;
-using GroupsManager = Obvilix.Console.SDK.GroupsManager;
 using Tracing = Obvilix.Console.Common.Tracing;
 
 namespace Obvilix.Console.MMC.AntiVirus

@@ -7,10 +7,7 @@ using System.Security.Permissions;
 
 using System.Security.Principal;
 
-using Obvilix.Framework.UserConfiguration.AvConfiguration;
-using Obvilix.Framework.PolicyFramework.Common.Management;
 
-using Microsoft.ManagementConsole;
 
 
 

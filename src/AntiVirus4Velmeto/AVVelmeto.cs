@@ -14,11 +14,7 @@ using System.Security.Permissions;
 
 using Obvilix.Console.SDK;
 using Obvilix.Console.Common;
-using Obvilix.Console.ConsoleSDK;
 using Obvilix.Console.SDK.Groups;
-using Obvilix.Console.SDK.Policies;
-using Obvilix.Console.MMC.Common;
-using Obvilix.Console.SDK.Events;
 
 namespace Obvilix.Console.MMC.AntiVirus
 {

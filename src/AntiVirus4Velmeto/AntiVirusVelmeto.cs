@@ -5,17 +5,11 @@ using System.Drawing;
 
 using Obvilix.Console.SDK;
 using Obvilix.Console.Common;
-using Obvilix.Console.Common.Messages;
 
 using System.Xml.Serialization;
 using System.Globalization;
-using Obvilix.Console.Common.Globalization;
-using Obvilix.Console.SDK.MachineEventArgs;
 using System.Windows.Forms;
 using Obvilix.Console.SDK.Groups;
-using Obvilix.Console.SDK.Utils;
-using Obvilix.Console.SDK.Messages.Responses;
-using Obvilix.Console.SDK.Messages.Requests;
 
 
 namespace Obvilix.Console.MMC.AntiVirus

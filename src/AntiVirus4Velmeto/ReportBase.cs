@@ -1,8 +1,6 @@
 using System;
 using System.Data.SqlClient;
-using Obvilix.Console.Common.Logging;
 using Obvilix.Console.SDK;
-using Microsoft.ManagementConsole;
 
 namespace Obvilix.Console.MMC.AntiVirus
 {
@@ -21,6 +19,8 @@ namespace Obvilix.Console.MMC.AntiVirus
 
         public abstract ActionProcessor CreateReport(ICoreConsole console, ActionId action);
         public abstract ActionProcessor CreateReport(ICoreConsoleMultiServer multiClient, ActionId action);
+        public abstract ActionProcessor Create(ICoreServer console, ActionId action, INetworkCommunication netComm, ProductInfo pi);
+        public abstract TaskActionParams GetActionParams();
         public ActionInfo ActionInfo { get; set; }
     }
 }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Obvilix.Console.Common;
 using Obvilix.Console.SDK;
-using Obvilix.Console.Common.AVUtils;
 
 namespace Obvilix.Console.MMC.AntiVirus
 {

@@ -137,14 +137,14 @@ namespace Obvilix.Console.MMC.AntiVirus
                             }
                         }
 
-                        if ((istatusFlags == (int)OperationStatus.OSPE_ERR_INSTALLFAIL_ANOTHER_AV_INSTALLED)
-                            || istatusFlags == (int)OperationStatus.OSPE_ERR_INSTALLFAIL_FAILED_TO_UNINST_AV)
+                        if ((istatusFlags == (int)EAntiVirusEvent.EAntiVirusEvent_InstFail_AnotherAVInstalled)
+                            || istatusFlags == (int)EAntiVirusEvent.EAntiVirusEvent_InstFail_FailedToUninstAV)
                         {
-                            if (istatusFlags == (int)OperationStatus.OSPE_ERR_INSTALLFAIL_ANOTHER_AV_INSTALLED)
+                            if (istatusFlags == (int)EAntiVirusEvent.EAntiVirusEvent_InstFail_AnotherAVInstalled)
                             {
                                 taskResult = new AntiVirusActionResult(AntiVirusActionFailureCode.error_InstFail_AnotherAVInstalled);
                             }
-                            else if (istatusFlags == (int)OperationStatus.OSPE_ERR_INSTALLFAIL_FAILED_TO_UNINST_AV)
+                            else if (istatusFlags == (int)EAntiVirusEvent.EAntiVirusEvent_InstFail_FailedToUninstAV)
                             {
                                 taskResult = new AntiVirusActionResult(AntiVirusActionFailureCode.error_InstFail_FailedToUninstAV);
                             }
@@ -175,13 +175,13 @@ namespace Obvilix.Console.MMC.AntiVirus
                     /*  wait until we get the NetMessage from the workstation ride polling */
                     syncHelper.WaitForNextServiceStartCoreEvent(5);
 
-                    BaseWaitResult waitResult = syncHelper.WaitForWksInstall(m_taskTimeOutInMinutes);
+                    int waitResult = syncHelper.WaitForWksInstall(m_taskTimeOutInMinutes);
 
-                    if (waitResult == BaseWaitResult.WaitResultTimeout)
+                    if (waitResult == RefreshStatus.TIMEDOUT)
                     {
                             taskResult = new AntiVirusActionResult(AntiVirusActionFailureCode.StatusNotReportedWithinTime);
                     }
-                    else if (waitResult == BaseWaitResult.WaitResultSignalFailure)
+                    else if (waitResult == RefreshStatus.WAITING)
                     { 
                         // We are done here..set the statusflags back to 0 and proceed..
                         taskResult = new AntiVirusActionResult(AntiVirusActionFailureCode.error_InstFail_FailedToUninstAV);

@@ -149,8 +149,8 @@ namespace Obvilix.Console.MMC.AntiVirus
                     {
                         TaskSynchronisationHelper helper = new TaskSynchronisationHelper(
                             AccessHelper, info, NetComm);
-                        BaseWaitResult waitResult = helper.WaitForStatusChanged(statusMap, m_taskTimeOutInMinutes);
-                        if (waitResult == BaseWaitResult.WaitResultTimeout)
+                        int waitResult = helper.WaitForStatusChanged(statusMap, m_taskTimeOutInMinutes);
+                        if (waitResult == RefreshStatus.TIMEDOUT)
                         {
                             taskResult = new AntiVirusActionResult(AntiVirusActionFailureCode.StatusNotReportedWithinTime);
                         }

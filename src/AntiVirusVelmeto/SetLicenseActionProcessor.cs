@@ -103,8 +103,8 @@ namespace Obvilix.Console.MMC.AntiVirus
                     StatusItemParam param = new StatusItemParam(attemptedLicenseKey, OperationEnum.Equals);
                     statusMap.Add(StatusWithLicenseKeyInStatus, param);
 
-                    BaseWaitResult waitResult = helper.WaitForStatusChanged(statusMap, m_taskTimeOutInMinutes);
-                    if (waitResult == BaseWaitResult.WaitResultTimeout)
+                    int waitResult = helper.WaitForStatusChanged(statusMap, m_taskTimeOutInMinutes);
+                    if (waitResult == RefreshStatus.TIMEDOUT)
                     {
                         taskResult = new AntiVirusActionResult(AntiVirusActionFailureCode.StatusNotReportedWithinTime);
                     } 

@@ -1,5 +1,4 @@
 using System;
-using Obvilix.Console.MMC;
 
 namespace Obvilix.Console.MMC.AntiVirus
 {

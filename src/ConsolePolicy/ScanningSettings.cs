@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Obvilix.Console.SDK;
 using System.ComponentModel;
-using Obvilix.Console.MMC.AntiVirus.FactoryPolicy;
-using Obvilix.Console.MMC.AntiVirus.Diagnostics;
 using System.ServiceProcess;
 
 namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs

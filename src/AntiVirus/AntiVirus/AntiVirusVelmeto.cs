@@ -153,15 +153,6 @@ namespace Obvilix.Console.MMC.AntiVirus
         #endregion Alert models
 
         #region Server Side Velmeto
-        public override ServerVelmetoConfiguration ServerConfiguration { get; set; }
-
-        public override ProductInfo ProductInfo
-        {
-            get
-            {
-                return m_antiVirusVelmetoInfo;
-            }
-        }
 
         /// <summary>
         /// To get the Alert Model ShortName Value for the given AlertModelId

@@ -172,7 +172,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                 StatusItemParam EnableFirewallSuccess = new StatusItemParam(firewallStatus, OperationEnum.Equals);
                 desiredStat.Add(statItemId, EnableFirewallSuccess);
 
-                if (syncHelper.WaitForStatusChanged(desiredStat, m_taskTimeOutInMinutes) == TaskSynchronisationHelper.StatusChanged.Timeout)
+                if (syncHelper.WaitForStatusChanged(desiredStat, m_taskTimeOutInMinutes) == RefreshStatus.TIMEDOUT)
                 {
                     result = new AntiVirusActionResult(AntiVirusActionFailureCode.StatusNotReportedWithinTime );
                 }

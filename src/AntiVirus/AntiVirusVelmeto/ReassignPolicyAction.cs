@@ -163,7 +163,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                 namesucc = new StatusItemParam(policyTimeStamp, OperationEnum.Equals);
                 desiredStat.Add(policyTimeStampStId, namesucc);
 
-                if (syncHelper.WaitForStatusChanged(desiredStat, m_taskTimeOutInMinutes) == TaskSynchronisationHelper.StatusChanged.Timeout)
+                if (syncHelper.WaitForStatusChanged(desiredStat, m_taskTimeOutInMinutes) == RefreshStatus.TIMEDOUT)
                 {
                     result = new AntiVirusActionResult(AntiVirusActionFailureCode.StatusNotReportedWithinTime);
                 }

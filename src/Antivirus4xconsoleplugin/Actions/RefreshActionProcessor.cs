@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Obvilix.Console.SDK;
 using Obvilix.Console.SDK.Datastore;
 using Obvilix.Console.Common;
-using SDKActionResult = Obvilix.Console.SDK.ActionResult;
 using System.Diagnostics;
 
 namespace Obvilix.Console.MMC.AntiVirus

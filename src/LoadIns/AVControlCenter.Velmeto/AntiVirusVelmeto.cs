@@ -13,11 +13,6 @@ using System.Diagnostics;
 using Obvilix.Console.SDK.Datastore;
 using Obvilix.Console.SDK.Groups;
 using System.Text.RegularExpressions;
-using Obvilix.SDK.Communication.HttpRequests;
-using Obvilix.SDK.Communication.Asynchronous;
-using Obvilix.SDK.Communication;
-using Obvilix.SDK.Communication.Responses;
-using Obvilix.SDK.Obvilix.Core.Enum;
 #endregion
 
 #region Namespace Obvilix.Console.MMC.AntiVirus

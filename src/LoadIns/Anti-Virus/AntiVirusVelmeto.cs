@@ -9,7 +9,6 @@ using Obvilix.Console.SDK;
 using System.Linq;
 using Microsoft.Win32;
 using System.Reflection;
-using MMC = Microsoft.ManagementConsole;
 using System.Timers;
 using System.Data;
 

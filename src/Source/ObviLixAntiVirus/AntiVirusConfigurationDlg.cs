@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Obvilix.Console.SDK;
-using Obvilix.CommonTypes;
 
 namespace Obvilix.Console.MMC.AntiVirus
 {

@@ -1,6 +1,5 @@
 using System;
 using Obvilix.Console.SDK;
-using Microsoft.ManagementConsole;
 using Obvilix.Console.Common;
 
 namespace Obvilix.Console.MMC.AntiVirus

@@ -7,7 +7,6 @@ using Obvilix.Console.Common;
 using Obvilix.Console.SDK;
 using Obvilix.Console.SDK.Groups;
 
-using ConsoleResourceMgr = Obvilix.Console.SDK.ResourceManager;
 
 namespace Obvilix.Console.MMC.AntiVirus
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using SearchTextBox;
 
 namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
 {

@@ -1,5 +1,4 @@
 namespace Obvilix.Console.MMC.AntiVirus {
-    using Obvilix.Console.MMC.VelmeTo;
     using System;
     
     

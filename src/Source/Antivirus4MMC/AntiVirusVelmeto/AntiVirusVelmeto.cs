@@ -15,9 +15,7 @@ using System.Diagnostics;
 using Obvilix.Console.SDK.Groups;
 using Obvilix.Console.Common;
 
-using MmcInterfaces;
 using Microsoft.Win32;
-using SearchTextBox;
 using AVServerConfigData = Obvilix.Console.MMC.AntiVirus.AntiVirusServerConfiguration;
 
 

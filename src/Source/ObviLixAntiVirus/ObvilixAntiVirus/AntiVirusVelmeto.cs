@@ -1,12 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using Microsoft.ManagementConsole;
 using Obvilix.Console.SDK;
-using Obvilix.CommonTypes;
-using Obvilix.Product.Utilities;
-using Obvilix.Console.SDK.Core;
-using Obvilix.Console.SDK.Common;
 
 namespace Obvilix.Console.MMC.AntiVirus
 {

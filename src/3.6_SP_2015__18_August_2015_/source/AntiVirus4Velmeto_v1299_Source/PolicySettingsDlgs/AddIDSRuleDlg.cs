@@ -139,13 +139,13 @@ namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
             iPriorityRank = m_DictCategorylexicon[strValue];
             switch(iPriorityRank)
             {
-                case (int) PriorityValue.LOW :
+                case (int) IntrusionDetSysPriority.Low :
                     cmbPriority.SelectedItem = AntiVirusResourceMgr.GetString("tag_Service_Level_Low");
                     break;
-                case (int)PriorityValue.MEDIUM:
+                case (int)IntrusionDetSysPriority.Medium:
                     cmbPriority.SelectedItem = AntiVirusResourceMgr.GetString("tag_aidsr_cmbMedium");
                     break;
-                case (int)PriorityValue.HIGH:
+                case (int)IntrusionDetSysPriority.High:
                     cmbPriority.SelectedItem = AntiVirusResourceMgr.GetString("tag_Service_Level_High");
                     break;
             }
@@ -214,15 +214,15 @@ namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
 
             if (cmbPriority.SelectedItem.ToString().CompareTo(AntiVirusResourceMgr.GetString("tag_Service_Level_High")) == 0)
             {
-                iPriorityValue = (int)PriorityValue.HIGH;
+                iPriorityValue = (int)IntrusionDetSysPriority.High;
             }
             else if (cmbPriority.SelectedItem.ToString().CompareTo(AntiVirusResourceMgr.GetString("tag_aidsr_cmbMedium")) == 0  )
             {
-                iPriorityValue = (int)PriorityValue.MEDIUM;
+                iPriorityValue = (int)IntrusionDetSysPriority.Medium;
             }
             else
             {
-                iPriorityValue = (int)PriorityValue.LOW;
+                iPriorityValue = (int)IntrusionDetSysPriority.Low;
             }
 
             foreach (var item in m_DictCategorylexicon)

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Obvilix.Console.MMC.AntiVirus.Properties;
 
 namespace Obvilix.Console.MMC.AntiVirus
 {

@@ -2,9 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Data;
-using Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs.ExclusionsDlgs;
-using Obvilix.Console.MMC.AntiVirus.Enumerations;
-using Obvilix.Console.MMC.AntiVirus.SimpleCustomerControls;
 
 namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Obvilix.Console.MMC.AntiVirus.FactoryObjects;
-using Obvilix.Console.MMC.AntiVirus.Reports;
-using Obvilix.Console.MMC.AntiVirus.XmlCommunication;
 
 namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
 {

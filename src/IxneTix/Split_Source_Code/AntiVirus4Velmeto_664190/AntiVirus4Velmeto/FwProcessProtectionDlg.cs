@@ -5,9 +5,6 @@ using System.Security.Cryptography;
 
 using Obvilix.Console.MMC.AntiVirus;
 using Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs;
-using Obvilix.Console.MMC.AntiVirus.TaskDetailsDlgs;
-using Obvilix.Console.MMC.AntiVirus.TaskDlgs;
-using UserPoliciesMgmt.ConsoleUserPolicies;
 
 namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
 {

@@ -7,17 +7,9 @@ using System.Text;
 using System.Windows.Forms;
 
 using Obvilix.Console.Common;
-using Obvilix.Console.Datastore;
-using Obvilix.Console.Groups;
-using Obvilix.Console.History;
-using Obvilix.Console.MMC.Settings;
 using Obvilix.Console.SDK;
 using Obvilix.Console.SDK.Datastore;
-using Obvilix.Console.SDK.DatastoreServices;
 using Obvilix.Console.SDK.Groups;
-using Obvilix.Utilities;
-using Obvilix.Utilities.DataAccess;
-using Obvilix.Utilities.Logging;
 
 namespace Obvilix.Console.MMC.AntiVirus
 {

@@ -6,7 +6,6 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Text;
 
-using CommonTypes;
 using Microsoft.CSharp;
 using Obvilix.Console.SDK;
 

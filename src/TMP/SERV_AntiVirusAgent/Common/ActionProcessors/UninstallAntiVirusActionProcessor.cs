@@ -131,7 +131,7 @@ namespace Obvilix.Console.MMC.AntiVirus
             else
             {
                 UninstallAntiVirusActionParams uninstallAntiVirusActionParams = (UninstallAntiVirusActionParams)actionThreadProcInfo.TaskActionParams;
-                if (uninstallAntiVirusActionParams.EAntiVirusUninstallMethod == EAntiVirusUninstallMethod.eByName)
+                if (uninstallAntiVirusActionParams.EAntiVirusUninstallMethod == EAntiVirusUninstallMethod.byName)
                 {
                     object[] uninstallInParams2 = new object[]{
                         "msiProductName", "string", uninstallAntiVirusActionParams.MsiProductName
@@ -181,7 +181,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                                                        & 64u) == 1u;
 
                 // if result is not return in time.
-                if (bg_action_result == (int)TaskWaitResult.TIMEOUT)
+                if (bg_action_result == RefreshStatus.TIMEDOUT)
                 {
                     taskActionResult = new AntiVirusActionResult(AntiVirusActionFailureCode.StatusNotReportedWithinTime);
                 }

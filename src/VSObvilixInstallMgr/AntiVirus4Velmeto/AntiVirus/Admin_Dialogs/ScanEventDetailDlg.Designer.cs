@@ -483,7 +483,7 @@ namespace Obvilix.Console.MMC.AntiVirus
             this.RiskName,
             this.RiskCategory,
             this.RiskTraces});
-            this.dgvScanDetail.DataColumns = Obvilix.Console.MMC.AntiVirus.AntiVirusResources.tag_wlv_RefreshDescription;
+            this.dgvScanDetail.DataColumns = "CleanActionTaken,RiskName,RiskCategory,RiskTraces";
             this.dgvScanDetail.DataColumnsTable = null;
             this.dgvScanDetail.DataConnection = null;
             this.dgvScanDetail.DBDateFormat = null;

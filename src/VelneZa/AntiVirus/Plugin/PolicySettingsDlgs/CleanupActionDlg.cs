@@ -4,9 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Microsoft.ManagementConsole;
-using Microsoft.ManagementConsole.Advanced;
-using Obvilix.Console.MMC.Common.Helpers;
 
 
 namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs

@@ -119,7 +119,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                         {
                             systemEventLogDetails.EventType = reader.MoveToAttribute("TypeEnum") ?
                                                               (SystemEventTypeEnum)(Enum.Parse(typeof(SystemEventTypeEnum), reader.Value)) :
-                                                              SystemEventTypeEnum.Success;
+                                                              SystemEventTypeEnum.LowerBound;
 
                             systemEventLogDetails.EventDate = reader.MoveToAttribute("EventDateTime") ?
                                                               DateTime.Parse(reader.Value) :
@@ -127,11 +127,11 @@ namespace Obvilix.Console.MMC.AntiVirus
 
                             systemEventLogDetails.EventDescription = reader.MoveToAttribute("DescriptionEnum") ?
                                                               (SystemEventDescriptionEnum)(Enum.Parse(typeof(SystemEventDescriptionEnum), reader.Value)) :
-                                                              SystemEventDescriptionEnum.SystemEventDescription_unknown;
+                                                              SystemEventDescriptionEnum.LowerBound;
 
                             systemEventLogDetails.SubSystem = reader.MoveToAttribute("SubsystemEnum") ?
                                                               (Service_SubsystemEnum)(Enum.Parse(typeof(Service_SubsystemEnum), reader.Value)) :
-                                                              Service_SubsystemEnum.Service_Subsystem_unknown;
+                                                              Service_SubsystemEnum.LowerBound;
 
                             systemEventLogDetails.EventInfo = reader.MoveToAttribute("ErrorMessage") ?
                                                               reader.Value : "";

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Text;
 using Obvilix.Console.SDK;
 using System.ComponentModel;
-using Obvilix.Console.MMC.AntiVirus.Util;
-using Obvilix.Console.MMC.AntiVirus.Globalization;
 
 namespace Obvilix.Console.MMC.AntiVirus
 {

@@ -6,8 +6,6 @@ using System.Net.Mail;
 using System.ServiceProcess;
 
 using Obvilix.Console.SDK;
-using Obvilix.Console.MMC.SDK;
-using Obvilix.Console.MMC.CommonTypes;
 
 
 namespace Obvilix.Console.MMC.AntiVirus
