@@ -108,18 +108,18 @@ namespace Obvilix.Console.MMC.AntiVirus
                 dgvScanDetail.Rows.Add(doctorRow);
             }
             
-            Image sttLogo = Image.FromFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Faronics\Obvilix Core 3\Loadins\Anti-Virus 4\Images\LargebmpCustomScan.bmp");
+            Image sttLogo = Image.FromFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Obvilix\Obvilix Core 3\Loadins\Anti-Virus 4\Images\LargebmpCustomScan.bmp");
 
             switch (scanLogDetails.ScanType)
             {
                 case LogScanType.Quick:
-                    sttLogo= Image.FromFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Faronics\Obvilix Core 3\Loadins\Anti-Virus 4\Images\LargebmpQuickScan.bmp");
+                    sttLogo= Image.FromFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Obvilix\Obvilix Core 3\Loadins\Anti-Virus 4\Images\LargebmpQuickScan.bmp");
                     break;
                 case LogScanType.Deep:
-                    sttLogo = Image.FromFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Faronics\Obvilix Core 3\Loadins\Anti-Virus 4\Images\LargebmpDeepScan.bmp");
+                    sttLogo = Image.FromFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Obvilix\Obvilix Core 3\Loadins\Anti-Virus 4\Images\LargebmpDeepScan.bmp");
                     break;
                 case LogScanType.Custom:
-                    sttLogo = Image.FromFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Faronics\Obvilix Core 3\Loadins\Anti-Virus 4\Images\LargebmpCustomScan.bmp");
+                    sttLogo = Image.FromFile(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Obvilix\Obvilix Core 3\Loadins\Anti-Virus 4\Images\LargebmpCustomScan.bmp");
                     break;
             }
 

@@ -291,7 +291,7 @@ namespace Obvilix.Console.MMC.AntiVirus
     private void AddImagesForReports(ICoreConsole console, ReportId reportId)
     {
       string xslTranformDetPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
-                      @"\Faronics\Obvilix Core 3\Loadins\Anti-Virus 4\Images\";
+                      @"\Obvilix\Obvilix Core 3\Loadins\Anti-Virus 4\Images\";
       DirectoryInfo imageInfo = new DirectoryInfo(xslTranformDetPath);
       FileInfo[] imageFileList = imageInfo.GetFiles();
       foreach (FileInfo imageFile in imageFileList)
