@@ -88,8 +88,9 @@ namespace Obvilix.Console.Common
     [Serializable]
     public class GroupId : UniqueId
     {
+        /// <summary>The group of a product, named by the product's Guid.</summary>
         public GroupId(Guid guid) : base(guid.ToString("B")) { isGuid = true; }
-        public GroupId() : this(Guid.NewGuid()) { }
+        public GroupId() : base(Guid.NewGuid().ToString()) { }
         public bool isGuid { get; private set; }
     }
 

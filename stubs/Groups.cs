@@ -164,9 +164,11 @@ namespace Obvilix.Console.SDK.Groups
 
     public class GroupInfo
     {
-        public GroupInfo(ProductId productId, string name, WorkstationFilter filter)
+        public GroupInfo(ProductId productId, string name, WorkstationFilter filter) : this(new GroupId(), productId, name, filter) { }
+
+        public GroupInfo(GroupId id, ProductId productId, string name, WorkstationFilter filter)
         {
-            Id = new GroupId();
+            Id = id;
             ProductId = productId;
             Name = name;
             Filter = filter;
