@@ -39,7 +39,15 @@ namespace Obvilix.Console.SDK
         public TextWriter Output { get; set; }
 
         /// <summary>The plug-in whose processors run the tasks.</summary>
-        public IActionHandler ActionHandler { get; set; }
+        public IActionHandler ActionHandler { get; private set; }
+
+        /// <summary>Loads a plug-in: its processors run the tasks and its product gets its own group.</summary>
+        public void Register(Velmeto velmeto)
+        {
+            ActionHandler = (IActionHandler)velmeto;
+            ProductId productId = velmeto.ProductInfo.ProductId;
+            Groups.AddGroup(new GroupInfo(new GroupId(productId.Guid), productId, velmeto.ProductInfo.DisplayName, null));
+        }
 
         public LockId Lock(string name)
         {
@@ -554,7 +562,7 @@ namespace Obvilix.Console.SDK
         {
             lock (m_groups)
             {
-                if (group.Parent == null)
+                if (group.Parent == null && !group.Id.isGuid)
                 {
                     group.Parent = new GroupId(group.ProductId.Guid);
                 }

@@ -40,7 +40,7 @@ namespace Obvilix.Console.MMC.AntiVirus
         public FixNowActionProcessor( ActionId actionId, INetworkCommunication netComm ) : 
             base( netComm )
         {
-            m_thisActionId = ActionId;  // base.ActionId overrided already to return m_thisActionId
+            m_thisActionId = actionId;  // base.ActionId overrided already to return m_thisActionId
         }
 
         public override ActionId ActionId

@@ -44,7 +44,7 @@ namespace Obvilix.Console.MMC.AntiVirus
         public ReassignPolicyActionProcessor(ActionId actionId, INetworkCommunication netComm, ICoreServer i_coreServer, int taskTimeOutInMinutes)
             : base(netComm)
         {
-            m_thisActionId = ActionId;  // base.ActionId overrided already to return m_thisActionId
+            m_thisActionId = actionId;  // base.ActionId overrided already to return m_thisActionId
             m_OwnerServer = i_coreServer;
             m_taskTimeOutInMinutes = taskTimeOutInMinutes;
         }

@@ -410,8 +410,8 @@ namespace Obvilix.Console.MMC.AntiVirus
             {
                 firewallNetActivityInfos.Add(netActivityItem);
             }
-            else if(iLastEvent!=7013 ||
-                iLastEvent!=7019 ||
+            else if(iLastEvent!=7013 &&
+                iLastEvent!=7019 &&
                 iLastEvent!=7020 
                 )
             {
@@ -745,8 +745,8 @@ namespace Obvilix.Console.MMC.AntiVirus
             int iLastEvent = 0;
             
             Int32.TryParse(GetSpecifiedItemValue(wksStatus, "LastEvent"), out iLastEvent);
-            if(iLastEvent!=7013 ||
-                iLastEvent!=7019 ||
+            if(iLastEvent!=7013 &&
+                iLastEvent!=7019 &&
                 iLastEvent!=7020 
                 )
             {

@@ -37,11 +37,11 @@ namespace Obvilix.Console.MMC.AntiVirus
             ViewLogActionResult viewLogActionResult = new ViewLogActionResult(AntiVirusActionFailureCode.no_failure);
             viewLogActionResult.WorkstationAntiVirusLogInfo.WksId = actionThreadProcInfo.WorkstationId;
 
-            GetWksLogs(actionThreadProcInfo, viewLogActionResult, ANTIVIRUS_LOGS);
-            actionThreadProcInfo.Done(viewLogActionResult);
+            TaskActionResult failureResult = GetWksLogs(actionThreadProcInfo, viewLogActionResult, ANTIVIRUS_LOGS);
+            actionThreadProcInfo.Done(failureResult ?? viewLogActionResult);
         }
 
-        private void GetWksLogs(ActionThreadProcInfo threadProcInfo, ViewLogActionResult viewLogActionResult, int iLogType)
+        private TaskActionResult GetWksLogs(ActionThreadProcInfo threadProcInfo, ViewLogActionResult viewLogActionResult, int iLogType)
         {
             AntiVirusActionResult actionResult = new AntiVirusActionResult(AntiVirusActionFailureCode.no_failure);            
             ViewLogActionParams taskActionParams = (ViewLogActionParams)threadProcInfo.TaskActionParams;
@@ -60,8 +60,7 @@ namespace Obvilix.Console.MMC.AntiVirus
 
                 if (result.Failed)
                 {
-                    TaskActionResult.CreateTaskCommunicationResult(result);                    
-                    return;
+                    return TaskActionResult.CreateTaskCommunicationResult(result);
                 }
 
                 bool? retVal = ((int)NetComm.RetrieveParamValue(paramValuesOut, "ReturnValue") > 0);
@@ -76,9 +75,10 @@ namespace Obvilix.Console.MMC.AntiVirus
                 }
                 else
                 {
-                    ViewLogActionResult actionResult1 = new ViewLogActionResult(AntiVirusActionFailureCode.failed);
+                    return new ViewLogActionResult(AntiVirusActionFailureCode.failed);
                 }
             }
+            return null;
         }
 
 
