@@ -473,14 +473,14 @@ namespace Obvilix.Console.SDK
             {
                 subscribers = m_subscribers.Where(s => s.Key == status.Task.Id).Select(s => s.Value).ToList();
             }
-            ETaskEventType eventType = status.Workstations.AllWorkstationsSucceeded ? ETaskEventType.TaskCompleted : ETaskEventType.TaskCompletionWithFailure;
+            ETaskEventType eventType = ETaskEventType.TaskCompleted | ETaskEventType.TaskPreservationPointAchieved | ETaskEventType.TaskStatusReady;
+            if (!status.Workstations.AllWorkstationsSucceeded)
+            {
+                eventType |= ETaskEventType.TaskCompletionWithFailure;
+            }
             foreach (ITaskEventSubscriber subscriber in subscribers)
             {
-                subscriber.OnTaskEvent(status.Task.Id, status.Task, ETaskEventType.TaskCompleted);
-                if (eventType != ETaskEventType.TaskCompleted)
-                {
-                    subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
-                }
+                subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
             }
             Action<TaskStatus> handler = TaskCompleted;
             if (handler != null)

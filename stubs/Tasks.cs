@@ -15,10 +15,11 @@ namespace Obvilix.Console.SDK
         LongTerm = 1, FireAndForget = 2
     }
 
+    [Flags]
     public enum ETaskEventType
     {
-        Completed = 0, TaskCompleted = 0, eTaskCompleted = 0, TASK_EVENT_COMPLETED = 0, TaskStatusReady = 0,
-        TaskPreservationPointAchieved = 1, TaskFailed = 2, TaskCompletionWithFailure = 2, TaskCanceled = 3
+        Completed = 1, TaskCompleted = 1, eTaskCompleted = 1, TASK_EVENT_COMPLETED = 1,
+        TaskPreservationPointAchieved = 2, TaskFailed = 4, TaskCompletionWithFailure = 4, TaskCanceled = 8, TaskStatusReady = 16
     }
 
     public enum EDisplayOptions { ProgressAndResults, DisplayAfterCompletion, DoNotDisplayOnConsole }
