@@ -76,14 +76,14 @@ namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
         {
             get
             {
-                return ((Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs.PolicyControlCenterDlg)(this.Parent.Parent.Parent)).ApplyEnabled;
+                return ((Obvilix.Console.MMC.AntiVirus.PolicyControlCenterDlg)(this.Parent.Parent.Parent)).ApplyEnabled;
             }
             set
             {
                 string strNamespaceID = AntiVirusResourceMgr.GetString("tag_avPolicyCtrlDlg_TabTitle_WorkstationSettings");
-                if (((Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs.PolicyControlCenterDlg)(this.Parent.Parent.Parent)).CurrentTreeNodeName == strNamespaceID)
+                if (((Obvilix.Console.MMC.AntiVirus.PolicyControlCenterDlg)(this.Parent.Parent.Parent)).CurrentTreeNodeName == strNamespaceID)
                 {
-                    ((Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs.PolicyControlCenterDlg)
+                    ((Obvilix.Console.MMC.AntiVirus.PolicyControlCenterDlg)
                         (this.Parent.Parent.Parent)).ApplyEnabled = value;
                     (((IAVConfigFormBase)this)).IsPageDirty = true;
                 }

@@ -94,14 +94,14 @@ namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
         {
             get
             {
-                return ((Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs.PolicyControlCenterDlg)(this.Parent.Parent.Parent)).ApplyEnabled;
+                return ((Obvilix.Console.MMC.AntiVirus.PolicyControlCenterDlg)(this.Parent.Parent.Parent)).ApplyEnabled;
             }
             set
             {
                 string mDisplayName = AntiVirusResourceMgr.GetString("tag_AdvancedFirewallSettings");
-                if (((Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs.PolicyControlCenterDlg)(this.Parent.Parent.Parent)).CurrentTreeNodeName == mDisplayName)
+                if (((Obvilix.Console.MMC.AntiVirus.PolicyControlCenterDlg)(this.Parent.Parent.Parent)).CurrentTreeNodeName == mDisplayName)
                 {
-                    ((Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs.PolicyControlCenterDlg)
+                    ((Obvilix.Console.MMC.AntiVirus.PolicyControlCenterDlg)
                         (this.Parent.Parent.Parent)).ApplyEnabled = value;
                     (((IAVConfigFormBase)this)).IsPageDirty = true;
                 }
