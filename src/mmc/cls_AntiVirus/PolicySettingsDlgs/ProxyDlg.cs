@@ -96,7 +96,7 @@ namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
         {
             if (!i_bIsCancel && chkbxEnableProxy.Checked && txtbxProxyAddress.Text.Trim().Length == 0)
             {
-                MessageBox.Show(AntiVirusResourceMgr.GetString("tag_TabProxy_lblProxyAddress"), AntiVirusResourceMgr.GetString("tag_av_ProductMotto"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show(AntiVirusResourceMgr.GetString("tag_Message_blankServerName"), AntiVirusResourceMgr.GetString("tag_av_ProductMotto"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return false;
             }
             return true;
