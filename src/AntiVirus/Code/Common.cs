@@ -18,6 +18,29 @@ namespace Obvilix.Console.MMC.AntiVirus
 
     };
 
+    /// <summary>
+    /// Download states reported by the virus definition relay server.
+    /// </summary>
+    public enum VirusDefServerStatus
+    {
+        AntiVirusUpdateEngine_NotStarted    = 0,
+        AntiVirusUpdateEngine_Checking      = 1,
+        AntiVirusUpdateEngine_Downloading   = 2,
+        AntiVirusUpdateEngine_Failed        = 3,
+        AntiVirusUpdateEngine_Success       = 4,
+        AntiVirusUpdateEngine_NoDefs        = 5,
+        AntiVirusUpdateEngine_LicExpired    = 6
+    };
+
+    /// <summary>
+    /// Error codes of the update web services, apart from the relay's VirusDefUpdateErrorCode values.
+    /// </summary>
+    public enum UpdateErrorCode
+    {
+        WEBSERVICES_GENERAL_ERROR   = -1,
+        UPDATE_DISABLED             = -2
+    };
+
     public enum WFActionEnum : int
     {
         Default = -1,
