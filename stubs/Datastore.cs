@@ -148,6 +148,16 @@ namespace Obvilix.Console.SDK.Datastore
             }
         }
 
+        public StatusDataResult GetStatusData(List<StatusItemId> statusItemIds)
+        {
+            StatusDataResult result = GetStatusData(GetAllWorkstations());
+            foreach (WorkstationStatus status in result.Data.Values)
+            {
+                status.StatusItems.RemoveAll(s => !statusItemIds.Contains(s.StatusItemId));
+            }
+            return result;
+        }
+
         public StatusDataResult GetStatusDataRecent()
         {
             return GetStatusData(GetAllWorkstations());

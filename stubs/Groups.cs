@@ -181,6 +181,7 @@ namespace Obvilix.Console.SDK.Groups
         public WorkstationFilter Filter { get; set; }
         public string GroupIconTag { get; set; }
         public Dictionary<FilterMatchReason, string> FilterMatchIcons { get; set; }
+        public TimeSpan ContentRefreshPeriod { get; set; }
     }
 
     public class GroupContents

@@ -154,6 +154,9 @@ namespace Obvilix.Console.SDK
 
     public class HelpContexts : Dictionary<HelpContextId, string>
     {
+        private readonly Dictionary<ConsoleNode, string> m_contextMap = new Dictionary<ConsoleNode, string>();
+
+        public Dictionary<ConsoleNode, string> ContextMap { get { return m_contextMap; } }
     }
 
     public class VelmetoUser
@@ -181,13 +184,18 @@ namespace Obvilix.Console.SDK
         Registry_Protection_AllRestriction, Registry_Protection_TimedRestriction, Registry_Protection_UninstallRestriction,
         Registry_Protection_Report, Registry_Protection_ImmediateRestart_Completed, Registry_Protection_ImmediateRestart_Pending,
         Registry_Protection_OnNextRestart_Pending, Registry_Protection_OnNextActive_Pending, Registry_Protection_TimedRestriction_Pending,
-        Registry_Protection_UninstallRestriction_Pending
+        Registry_Protection_UninstallRestriction_Pending,
+        Scope, Workstation, ScopeReportCenter
     }
 
     public enum ActionMenu { MENU_ACTION = 0, TASKPAD_ACTION = 1, REPORT_ACTION = 2, PROPERTIES_ACTION = 3, ContentCenter = 4, ReportCenter = 5 }
 
     [Flags]
-    public enum ActionAttributes { None = 0, NONE = 0 }
+    public enum ActionAttributes
+    {
+        None = 0, NONE = 0, OPERATION_LOCAL = 1, OPERATION_LAUNCHED = 2, STATUS_UPDATED = 4, CHANGE_SERVER_STATUS = 8, CONFIRM_MESSAGE = 16,
+        COMPUTER_CONTEXT = 32, USER_CONTEXT = 64, MULTISELECT_ALLOWED = 128, GUEST_ALLOWED = 256, POWER_USER_ALLOWED = 512
+    }
 
     [Flags]
     public enum ReportAttributes { None = 0, NONE = 0 }
@@ -201,6 +209,7 @@ namespace Obvilix.Console.SDK
             ActiveTime = src.ActiveTime;
             ShowActiveTime = src.ShowActiveTime;
             EnableActiveTime = src.EnableActiveTime;
+            RecommendedParallelWorkstations = src.RecommendedParallelWorkstations;
         }
 
         public TimeSpan ActiveTime { get; set; }
@@ -211,6 +220,7 @@ namespace Obvilix.Console.SDK
         public bool EnableAutomaticWOL { get; set; }
         public bool ShowAutomaticWOL { get; set; }
         public bool EnableCustomActionBehaviour { get; set; }
+        public int RecommendedParallelWorkstations { get; set; }
 
         public static ActionBehaviour CreateReportActionBehaviour()
         {
@@ -228,6 +238,12 @@ namespace Obvilix.Console.SDK
             ToolTip = toolTip;
             ActionMenu = menu;
             IconTag = iconTag;
+        }
+
+        public ActionInfo(ProductId productId, ActionId actionId, string displayName, string toolTip, ActionMenu menu, ActionAttributes attributes,
+            ActionBehaviour behaviour, List<ConsoleNode> affectedNodes, ReportAttributes reportAttributes, string iconTag, Privilege privilege)
+            : this(productId, actionId, displayName, toolTip, menu, attributes, behaviour, affectedNodes, reportAttributes, iconTag, new List<Privilege> { privilege })
+        {
         }
 
         public ActionId ActionId { get; private set; }
@@ -284,9 +300,9 @@ namespace Obvilix.Console.SDK
     #region Status
 
     [Flags]
-    public enum StatusItemOptions { NONE = 0, FORCE_LOOKUP = 1, ALLOW_EMPTY = 2, COMPUTED = 4 }
+    public enum StatusItemOptions { NONE = 0, FORCE_LOOKUP = 1, ALLOW_EMPTY = 2, COMPUTED = 4, GROUP_FILTERING = 8, LOOKUP_IN_DS = 16 }
 
-    public enum StatusItemType { stString, stInt, stDateTime, stBool, Integer = stInt }
+    public enum StatusItemType { stString, stInt, stDateTime, stBool, Integer = stInt, stTime, stUShort }
 
     public class StatusItemInfo
     {
@@ -313,6 +329,11 @@ namespace Obvilix.Console.SDK
 
         public StatusItemId StatusItemId { get; private set; }
         public object Value { get; set; }
+
+        public bool IsNull()
+        {
+            return Value == null || Value is DBNull;
+        }
     }
 
     /// <summary>The status items one workstation reported.</summary>
@@ -334,6 +355,11 @@ namespace Obvilix.Console.SDK
         {
             StatusItem item = StatusItems.Find(s => s.StatusItemId == id);
             return item == null ? null : item.Value;
+        }
+
+        public StatusItem this[StatusItemId id]
+        {
+            get { return StatusItems.Find(s => s.StatusItemId == id); }
         }
     }
 
@@ -361,6 +387,7 @@ namespace Obvilix.Console.SDK
 
     public interface IWorkstationStatusProvider
     {
+        Dictionary<WorkstationId, WorkstationStatus> GetStatus(List<StatusItemId> statusItemIds);
     }
 
     #endregion
@@ -402,8 +429,22 @@ namespace Obvilix.Console.SDK
 
     public class AlertBehaviour
     {
+        public enum EActionType { EmailServer, ShowOnConsole }
+
         public bool EmailServer { get; set; }
         public bool ShowOnConsole { get; set; }
+
+        public void AddAction(EActionType actionType, string parameter)
+        {
+            if (actionType == EActionType.EmailServer)
+            {
+                EmailServer = true;
+            }
+            else
+            {
+                ShowOnConsole = true;
+            }
+        }
     }
 
     public class AlertModel
@@ -419,6 +460,7 @@ namespace Obvilix.Console.SDK
         }
 
         public AlertModelId Id { get; private set; }
+        public AlertModelId AlertModelId { get { return Id; } }
         public ESeverity Severity { get; private set; }
         public string ShortName { get; private set; }
         public string LongDescription { get; private set; }
@@ -453,4 +495,6 @@ namespace Obvilix.Console.SDK
     }
 
     #endregion
+
+    public enum EOnlineOfflineStatusValues { Online = 2, Offline = 3 }
 }

@@ -237,6 +237,7 @@ namespace Obvilix.Console.SDK
         public int Count { get { return All.Count; } }
         public bool AllWorkstationsFailed { get { return All.TrueForAll(w => w.WksState == EWksState.EWksState_Failed); } }
         public bool AllWorkstationsSucceeded { get { return All.TrueForAll(w => w.WksState == EWksState.EWksState_Succeeded); } }
+        public IEnumerable<WorkstationId> WorkstationIds { get { return All.Select(w => w.WorkstationId); } }
     }
 
     public class TaskStatus
@@ -274,6 +275,11 @@ namespace Obvilix.Console.SDK
         public TaskWorkstations CreateTaskWorkstations(List<WorkstationId> workstations)
         {
             return new TaskWorkstations(workstations);
+        }
+
+        public TaskWorkstations CreateTaskWorkstations(IEnumerable<WorkstationId> workstations)
+        {
+            return new TaskWorkstations(workstations.ToList());
         }
     }
 

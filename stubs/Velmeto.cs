@@ -113,6 +113,18 @@ namespace Obvilix.Console.SDK
     /// <summary>The base of a plug-in the console and the server load.</summary>
     public abstract class Velmeto
     {
+        protected Velmeto()
+        {
+        }
+
+        protected Velmeto(CultureInfo localeToUse, bool bAllowUI)
+        {
+            Locale = localeToUse;
+            AllowUI = bAllowUI;
+        }
+
+        protected CultureInfo Locale { get; private set; }
+        protected bool AllowUI { get; private set; }
         protected ICoreConsole OwnerConsole { get; private set; }
         protected ICoreServer OwnerServer { get; private set; }
         protected ICoreConsoleMultiServer MultiServerOwnerConsole { get; private set; }

@@ -68,11 +68,11 @@ namespace Obvilix.Console.MMC.AntiVirus
 			this.m_sidAntiVirusLastUpdate = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "LastUpdate");
 			this.m_sidAntiVirusLastScan = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "LastScan");
 			this.m_sidAntiVirusLastThreatDetected = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "LastThreatDetected");
-			this.m_sidAntiVirusVersion = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "Version");
+			m_sidAntiVirusVersion = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "Version");
 			this.m_sidAntiVirusLicenseExpiryDate = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "LicenseExpiryDate");
 			this.m_sidAntiVirusLicenseType = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "LicenseType");
-			this.m_sidAntiVirusLicense = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "License");
-			this.m_sidAntiVirusLastEvent = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "LastEvent");
+			m_sidAntiVirusLicense = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "License");
+			m_sidAntiVirusLastEvent = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "LastEvent");
 			this.m_sidAntiVirusScanEngineVersion = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "ScanEngineVersion");
 			this.m_sidAntiVirusFirewall = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "FirewallStatus");
 			this.m_sidAntiVirusActiveProtection = new Obvilix.Console.SDK.StatusItemId(AntiVirusConstants.ProductId, "APStatus");
@@ -88,11 +88,11 @@ namespace Obvilix.Console.MMC.AntiVirus
 			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusLastUpdate, Obvilix.Console.SDK.StatusItemOptions.FORCE_LOOKUP | Obvilix.Console.SDK.StatusItemOptions.ALLOW_EMPTY, AntiVirusResourceMgr.GetString("tag_wlv_ColumnLastUpdate"), "", "", Obvilix.Console.SDK.StatusItemType.stTime, AntiVirusConstants.enabledMaxStringLen));
 			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusLastScan, Obvilix.Console.SDK.StatusItemOptions.FORCE_LOOKUP | Obvilix.Console.SDK.StatusItemOptions.ALLOW_EMPTY, AntiVirusResourceMgr.GetString("tag_wlv_ColumnLastScan"), "", "", Obvilix.Console.SDK.StatusItemType.stTime, AntiVirusConstants.enabledMaxStringLen));
 			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusLastThreatDetected, Obvilix.Console.SDK.StatusItemOptions.FORCE_LOOKUP | Obvilix.Console.SDK.StatusItemOptions.ALLOW_EMPTY, AntiVirusResourceMgr.GetString("tag_wlv_ColumnLastThreatDetected"), "", "", Obvilix.Console.SDK.StatusItemType.stTime, AntiVirusConstants.enabledMaxStringLen));
-			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusVersion, Obvilix.Console.SDK.StatusItemOptions.FORCE_LOOKUP | Obvilix.Console.SDK.StatusItemOptions.ALLOW_EMPTY, AntiVirusResourceMgr.GetString("tag_wlv_ColumnVersion"), "", "", Obvilix.Console.SDK.StatusItemType.stString, AntiVirusConstants.enabledMaxStringLen));
+			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(m_sidAntiVirusVersion, Obvilix.Console.SDK.StatusItemOptions.FORCE_LOOKUP | Obvilix.Console.SDK.StatusItemOptions.ALLOW_EMPTY, AntiVirusResourceMgr.GetString("tag_wlv_ColumnVersion"), "", "", Obvilix.Console.SDK.StatusItemType.stString, AntiVirusConstants.enabledMaxStringLen));
 			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusLicenseExpiryDate, Obvilix.Console.SDK.StatusItemOptions.NONE, "", "", "", Obvilix.Console.SDK.StatusItemType.stTime, AntiVirusConstants.enabledMaxStringLen));
 			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusLicenseType, Obvilix.Console.SDK.StatusItemOptions.NONE, "", "", "", Obvilix.Console.SDK.StatusItemType.stUShort, AntiVirusConstants.enabledMaxStringLen));
-			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusLicense, Obvilix.Console.SDK.StatusItemOptions.NONE, "", "", "", Obvilix.Console.SDK.StatusItemType.stString, AntiVirusConstants.enabledMaxStringLen * 2));
-			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusLastEvent, Obvilix.Console.SDK.StatusItemOptions.COMPUTED, "", "", "", Obvilix.Console.SDK.StatusItemType.stInt, AntiVirusConstants.enabledMaxStringLen));
+			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(m_sidAntiVirusLicense, Obvilix.Console.SDK.StatusItemOptions.NONE, "", "", "", Obvilix.Console.SDK.StatusItemType.stString, AntiVirusConstants.enabledMaxStringLen * 2));
+			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(m_sidAntiVirusLastEvent, Obvilix.Console.SDK.StatusItemOptions.COMPUTED, "", "", "", Obvilix.Console.SDK.StatusItemType.stInt, AntiVirusConstants.enabledMaxStringLen));
 			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusFirewall, Obvilix.Console.SDK.StatusItemOptions.FORCE_LOOKUP | Obvilix.Console.SDK.StatusItemOptions.ALLOW_EMPTY, AntiVirusResourceMgr.GetString("tag_wlv_ColumnFirewall"), "", "", Obvilix.Console.SDK.StatusItemType.stInt, AntiVirusConstants.enabledMaxStringLen));
 			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusActiveProtection, Obvilix.Console.SDK.StatusItemOptions.FORCE_LOOKUP | Obvilix.Console.SDK.StatusItemOptions.ALLOW_EMPTY, AntiVirusResourceMgr.GetString("tag_wlv_ColumnActiveProtection"), "", "", Obvilix.Console.SDK.StatusItemType.stInt, AntiVirusConstants.enabledMaxStringLen));
 			this.m_antiVirusStateVariables.Add(new Obvilix.Console.SDK.StatusItemInfo(this.m_sidAntiVirusStatusFlags, Obvilix.Console.SDK.StatusItemOptions.NONE, "", "", "", Obvilix.Console.SDK.StatusItemType.stInt, AntiVirusConstants.enabledMaxStringLen));
@@ -164,9 +164,9 @@ namespace Obvilix.Console.MMC.AntiVirus
 			WorkstationFilter filter = groupManager.Factory.CreateFilter();
 			Rule rule1 = groupManager.Factory.CreateRule();
 			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusPolicyId, EClauseOperations.CLAUSE_OP_EQUAL, (long)policyConfig.PolicyId));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7019L));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7020L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7019L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7020L));
 			filter.AddRule(rule1);
 			GroupInfo groupInfo = null;
 			groupInfo = groupManager.Factory.CreateProductGroup(AntiVirusConstants.ProductId, policyName, filter);
@@ -186,7 +186,7 @@ namespace Obvilix.Console.MMC.AntiVirus
 			Rule rule1 = groupManager.Factory.CreateRule();
 			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusPolicyId, EClauseOperations.CLAUSE_OP_EQUAL, (long)policyConfig.PolicyId));
 			rule1.Add(groupManager.Factory.CreateStringClause(this.m_sidAntiVirusPolicyTimeStamp, EClauseOperations.CLAUSE_OP_NOT_EQUAL, policyConfig.TimeStamp, EStringCompareOptions.SCO_SUBSTRING));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
 			filter.AddRule(rule1);
 			GroupInfo groupInfo = null;
 			groupInfo = groupManager.Factory.CreateProductGroup(AntiVirusConstants.ProductId, "FAVEHPG-" + policyConfig.PolicyId.ToString(), filter);
@@ -232,9 +232,9 @@ namespace Obvilix.Console.MMC.AntiVirus
 			Rule rule1 = groupManager.Factory.CreateRule();
 			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusPolicyId, EClauseOperations.CLAUSE_OP_EQUAL, (long)policyConfig.PolicyId));
 			rule1.Add(groupManager.Factory.CreateStringClause(this.m_sidAntiVirusPolicyTimeStamp, EClauseOperations.CLAUSE_OP_NOT_EQUAL, policyConfig.TimeStamp, EStringCompareOptions.SCO_SUBSTRING));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7019L));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7020L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7019L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7020L));
 			groupInfo.Filter.AddRule(rule1);
 			LockId key = groupManager.Lock(groupInfo.Id);
 			groupManager.SetGroupInfo(key, groupInfo.Id, groupInfo);
@@ -244,12 +244,12 @@ namespace Obvilix.Console.MMC.AntiVirus
 		{
 			WorkstationFilter filter = groupManager.Factory.CreateFilter();
 			Rule rule1 = groupManager.Factory.CreateRule();
-			rule1.Add(groupManager.Factory.CreateRegExpClause(this.m_sidAntiVirusVersion, EClauseOperations.CLAUSE_OP_EQUAL, AntiVirusConstants.AssemblyVersion.Substring(0, 7), EStringCompareOptions.SCO_SUBSTRING));
+			rule1.Add(groupManager.Factory.CreateRegExpClause(m_sidAntiVirusVersion, EClauseOperations.CLAUSE_OP_EQUAL, AntiVirusConstants.AssemblyVersion.Substring(0, 7), EStringCompareOptions.SCO_SUBSTRING));
 			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusStatusFlags, EClauseOperations.CLAUSE_OP_BIT_AND, 1073741824L));
 			rule1.Add(groupManager.Factory.CreateProductClause(AntiVirusConstants.ProductId, EClauseOperations.CLAUSE_OP_EQUAL));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7019L));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7020L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7019L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7020L));
 			filter.AddRule(rule1);
 			GroupInfo groupInfo = null;
 			groupInfo = groupManager.Factory.CreateProductGroup(AntiVirusConstants.ProductId, AntiVirusConstants.antiVirusInstalledGroupName, filter);
@@ -262,7 +262,7 @@ namespace Obvilix.Console.MMC.AntiVirus
 		{
 			WorkstationFilter filter = groupManager.Factory.CreateFilter();
 			Rule rule1 = groupManager.Factory.CreateRule();
-			rule1.Add(groupManager.Factory.CreateStringClause(this.m_sidAntiVirusVersion, EClauseOperations.CLAUSE_OP_NOT_EQUAL, string.Empty, EStringCompareOptions.SCO_SUBSTRING));
+			rule1.Add(groupManager.Factory.CreateStringClause(m_sidAntiVirusVersion, EClauseOperations.CLAUSE_OP_NOT_EQUAL, string.Empty, EStringCompareOptions.SCO_SUBSTRING));
 			filter.AddRule(rule1);
 			GroupInfo groupInfo = null;
 			groupInfo = groupManager.Factory.CreateProductGroup(AntiVirusConstants.ProductId, AntiVirusConstants.antiVirusVersionNotEmptyGroupName, filter);
@@ -284,11 +284,11 @@ namespace Obvilix.Console.MMC.AntiVirus
 			}
 			WorkstationFilter filter = groupManager.Factory.CreateFilter();
 			Rule rule1 = groupManager.Factory.CreateRule();
-			rule1.Add(groupManager.Factory.CreateStringClause(this.m_sidAntiVirusLicense, EClauseOperations.CLAUSE_OP_NOT_EQUAL, licenseKeyValue, EStringCompareOptions.SCO_SUBSTRING));
-			rule1.Add(groupManager.Factory.CreateStringClause(this.m_sidAntiVirusVersion, EClauseOperations.CLAUSE_OP_NOT_EQUAL, string.Empty, EStringCompareOptions.SCO_SUBSTRING));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7019L));
-			rule1.Add(groupManager.Factory.CreateIntClause(this.m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7020L));
+			rule1.Add(groupManager.Factory.CreateStringClause(m_sidAntiVirusLicense, EClauseOperations.CLAUSE_OP_NOT_EQUAL, licenseKeyValue, EStringCompareOptions.SCO_SUBSTRING));
+			rule1.Add(groupManager.Factory.CreateStringClause(m_sidAntiVirusVersion, EClauseOperations.CLAUSE_OP_NOT_EQUAL, string.Empty, EStringCompareOptions.SCO_SUBSTRING));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7019L));
+			rule1.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7020L));
 			filter.AddRule(rule1);
 			GroupInfo groupInfo = null;
 			groupInfo = groupManager.Factory.CreateProductGroup(AntiVirusConstants.ProductId, AntiVirusConstants.antiVirusLicenseGroupName, filter);

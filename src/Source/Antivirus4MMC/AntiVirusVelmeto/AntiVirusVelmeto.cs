@@ -626,7 +626,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                         wksWithReassignPolicyTaskInProcess.AddRange(wksWithReassignPolicyTaskInProcess2);
                     }
 
-                    policyGroupWks = policyGroupWks.Where(wks => !wksWithReassignPolicyTaskInProcess.Contains(wks)).ToList();
+                    policyGroupWks = policyGroupWks.Where(wksId => !wksWithReassignPolicyTaskInProcess.Contains(wksId)).ToList();
                     if (policyGroupWks.Count == 0)
                     {
                         continue;
