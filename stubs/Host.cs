@@ -147,6 +147,11 @@ namespace Obvilix.Console.SDK
         public void SaveConfiguration(LockId lockId, XmlSerializerComparable configuration) { m_host.Save(configuration); }
         public void Unlock(LockId lockId, XmlSerializerComparable configuration) { m_host.Unlock(lockId, configuration.GetType().Name); }
 
+        public Dictionary<WorkstationId, WorkstationStatus> GetStatus(List<StatusItemId> statusItemIds)
+        {
+            return CreateDataStoreAccessHelper(false).GetStatusData(statusItemIds).Data;
+        }
+
         public EventFilter CreateFilter(List<ProductEventId> events) { return new EventFilter(events); }
 
         public void Subscribe(EventFilter filter, EventNotificationHandler handler, TimeSpan window)
