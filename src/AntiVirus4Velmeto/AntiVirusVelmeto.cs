@@ -292,6 +292,7 @@ namespace Obvilix.Console.MMC.AntiVirus
             this.AddStatusItems();
 
             this.AddActionIcons();
+            this.InitFilterMatchIconList();
 
             this.AddActions();
 
