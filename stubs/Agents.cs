@@ -248,23 +248,23 @@ namespace Obvilix.Console.SDK
                     int returnValue = 0;
                     switch (method)
                     {
-                        case "StartScan": result = StartScan(s("ScanSetting"), false); break;
-                        case "StopScan": result = StopScan(); break;
-                        case "SetConfig": result = SetConfig(s("ConfigXml")); returnValue = result == 0 ? 1 : 0; break;
+                        case "StartScan": result = StartScan(s("ScanSetting"), false); returnValue = result < 5 ? 1 : 0; break;
+                        case "StopScan": result = StopScan(); returnValue = result == 1 ? 1 : 0; break;
+                        case "SetConfig": result = SetConfig(s("ConfigXml")); break;
                         case "EnableFirewall": result = EnableFirewall(Convert.ToBoolean(input["Enable"])); break;
                         case "EnableActiveProtection": result = EnableActiveProtection(Convert.ToBoolean(input["Enable"]), input.ContainsKey("Minutes") ? Convert.ToInt32(input["Minutes"]) : 0); break;
                         case "SetLicense": result = SetLicense(s("LicenseKey")); break;
-                        case "UpdateThreatDefination": result = UpdateDefinitions(); returnValue = result == 0 ? 1 : 0; break;
-                        case "FixNow": result = FixNow(Convert.ToInt32(input["ScanType"])); returnValue = result == 0 ? 1 : 0; break;
+                        case "UpdateThreatDefination": result = UpdateDefinitions(); break;
+                        case "FixNow": result = FixNow(Convert.ToInt32(input["ScanType"])); break;
                         case "GetQuarantineItemsInfo": result = 1; returnValue = 1; output["QuarantineItems"] = QuarantineXml(); break;
                         case "GetQuarantineItemDetails": result = QuarantineDetails(s("QRNId"), output); returnValue = result == 1 ? 1 : 0; break;
                         case "PerformQuarantineAction": result = QuarantineAction(s("ThreatsInfoXml")); returnValue = result == 1 ? 1 : 0; break;
-                        case "GetLogData": output["LogData"] = LogData(Convert.ToInt32(input["LogDataType"])); result = 0; returnValue = 1; break;
+                        case "GetLogData": output["LogData"] = LogData(Convert.ToInt32(input["LogDataType"])); result = 0; break;
                         case "EnumFileSystem": result = EnumFileSystem(s("RootDir"), Convert.ToInt32(input["IncludeFiles"]) != 0, output); break;
                         default: return "Method " + method + " not found in " + wmiClass;
                     }
                     output["ResultCode"] = result;
-                    output["ReturnValue"] = returnValue;
+                    output["ReturnValue"] = method.Contains("Quarantine") || method.EndsWith("Scan") ? returnValue : result == 0 ? 1 : 0;
                     return null;
                 }
                 return "WMI class " + wmiClass + " (" + method + ") not found on " + Name;
@@ -663,7 +663,7 @@ namespace Obvilix.Console.SDK
             }
             string prefix = parts.Length == 0 ? "" : string.Join("\\", parts) + "\\";
             output["SubTree"] = string.Join("\n", node.Elements().Where(e => includeFiles || e.Name != "File").Select(e =>
-                "P:" + prefix + (string)e.Attribute("Name") + "|T:" + (e.Name == "Volume" ? "v" : e.Name == "Folder" ? "d" : "f") + "|S:" + (string)e.Attribute("Name")));
+                "P:" + prefix + (string)e.Attribute("Name") + (e.Name == "Volume" ? "\\" : "") + "|T:" + (e.Name == "Volume" ? "v" : e.Name == "Folder" ? "d" : "f") + "|S:" + (string)e.Attribute("Name")));
             return 0;
         }
 
