@@ -252,7 +252,7 @@ namespace Obvilix.Console.SDK
                         case "StopScan": result = StopScan(); returnValue = result == 1 ? 1 : 0; break;
                         case "SetConfig": result = SetConfig(s("ConfigXml")); break;
                         case "EnableFirewall": result = EnableFirewall(Convert.ToBoolean(input["Enable"])); break;
-                        case "EnableActiveProtection": result = EnableActiveProtection(Convert.ToBoolean(input["Enable"]), input.ContainsKey("Minutes") ? Convert.ToInt32(input["Minutes"]) : 0); break;
+                        case "EnableActiveProtection": result = EnableActiveProtection(Convert.ToBoolean(input["Enable"]), input.ContainsKey("DisableMinutes") ? Convert.ToInt32(input["DisableMinutes"]) : 0); break;
                         case "SetLicense": result = SetLicense(s("LicenseKey")); break;
                         case "UpdateThreatDefination": result = UpdateDefinitions(); break;
                         case "FixNow": result = FixNow(Convert.ToInt32(input["ScanType"])); break;

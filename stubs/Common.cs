@@ -322,6 +322,7 @@ namespace Obvilix.Console.Common
             if (type == typeof(DateTime)) return new DateTime(long.Parse(text, CultureInfo.InvariantCulture));
             if (type == typeof(TimeSpan)) return new TimeSpan(long.Parse(text, CultureInfo.InvariantCulture));
             if (type == typeof(Guid)) return new Guid(text);
+            if (type == typeof(ProductId)) return new ProductId(new Guid(text));
             return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
 

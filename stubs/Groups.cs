@@ -158,7 +158,20 @@ namespace Obvilix.Console.SDK.Groups
 
         public bool Matches(WorkstationStatus status)
         {
-            return m_lstStatic.Contains(status.WorkstationId) || m_lstRules.Exists(rule => rule.TrueForAll(clause => clause.Evaluate(status)));
+            return m_lstStatic.Contains(status.WorkstationId) || m_lstRules.Exists(rule => rule.TrueForAll(clause => Evaluate(clause, status)));
+        }
+
+        /// <summary>A clause that cannot read the workstation's value does not match it.</summary>
+        private static bool Evaluate(Clause clause, WorkstationStatus status)
+        {
+            try
+            {
+                return clause.Evaluate(status);
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
         }
     }
 

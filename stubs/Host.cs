@@ -38,12 +38,15 @@ namespace Obvilix.Console.SDK
         public TaskProcessor Tasks { get; private set; }
         public TextWriter Output { get; set; }
 
+        public Velmeto Velmeto { get; private set; }
+
         /// <summary>The plug-in whose processors run the tasks.</summary>
         public IActionHandler ActionHandler { get; private set; }
 
         /// <summary>Loads a plug-in: its processors run the tasks and its product gets its own group.</summary>
         public void Register(Velmeto velmeto)
         {
+            Velmeto = velmeto;
             ActionHandler = (IActionHandler)velmeto;
             ProductId productId = velmeto.ProductInfo.ProductId;
             Groups.AddGroup(new GroupInfo(new GroupId(productId.Guid), productId, velmeto.ProductInfo.DisplayName, null));
@@ -239,7 +242,6 @@ namespace Obvilix.Console.SDK
         public DataStoreAccessHelper CreateDataStoreAccessHelper() { return new DataStoreAccessHelper(m_host.Store); }
         public DataStoreAccessHelper CreateDataStoreAccessHelper(bool recent) { return CreateDataStoreAccessHelper(); }
         public LockId Lock(XmlSerializerComparable configuration) { return m_host.Lock(configuration.GetType().Name); }
-        public void SaveConfiguration(LockId lockId, XmlSerializerComparable configuration) { m_host.Save(configuration); }
         public void Unlock(LockId lockId, XmlSerializerComparable configuration) { m_host.Unlock(lockId, configuration.GetType().Name); }
         public bool HasVelmeto(ProductId productId) { return m_host.ActionHandler != null; }
 
@@ -247,6 +249,16 @@ namespace Obvilix.Console.SDK
         {
             Velmeto velmeto = m_host.ActionHandler as Velmeto;
             return velmeto == null ? null : (ServerVelmetoConfiguration)m_host.Load(productId, velmeto.ServerConfiguration.GetType());
+        }
+
+        /// <summary>Saves the configuration; the server's plug-in receives a server configuration as the host hands it on.</summary>
+        public void SaveConfiguration(LockId lockId, XmlSerializerComparable configuration)
+        {
+            m_host.Save(configuration);
+            if (configuration is ServerVelmetoConfiguration && m_host.Velmeto != null)
+            {
+                m_host.Velmeto.ServerConfiguration = (ServerVelmetoConfiguration)m_host.Load(((ServerVelmetoConfiguration)configuration).Product, configuration.GetType());
+            }
         }
 
         public DialogResult ShowDialog(Form form)

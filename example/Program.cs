@@ -1,0 +1,201 @@
+// The start: does the console host's part and no more. It builds the stand-in host from a data folder,
+// loads the plug-in as the console does, performs the action named on the command line and prints what
+// the tasks, the workstations' status and the alerts became.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Obvilix.Console.Common;
+using Obvilix.Console.MMC.AntiVirus;
+using Obvilix.Console.SDK;
+using Obvilix.Console.SDK.Datastore;
+using Obvilix.Console.SDK.Groups;
+
+namespace Example
+{
+    public static class Program
+    {
+        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value]... [--file PATH]... [ACTION [TARGET...]]</summary>
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            string dataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "data");
+            bool bAccept = false;
+            Dictionary<string, string> settings = new Dictionary<string, string>();
+            List<string> files = new List<string>();
+            List<string> words = new List<string>();
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--data") dataDir = args[++i];
+                else if (args[i] == "--accept") bAccept = true;
+                else if (args[i] == "--set") { string[] pair = args[++i].Split(new[] { '=' }, 2); settings[pair[0]] = pair[1]; }
+                else if (args[i] == "--file") files.Add(args[++i]);
+                else words.Add(args[i]);
+            }
+
+            Session session = new Session(dataDir);
+            if (bAccept)
+            {
+                session.AcceptDialogs(settings);
+            }
+            files.ForEach(f => session.Console.CommonDialogFiles.Enqueue(f));
+            if (words.Count == 0)
+            {
+                session.PrintActions();
+                session.PrintStatus(null);
+            }
+            else
+            {
+                session.Perform(words[0], words.Skip(1).ToList());
+            }
+            session.Shutdown();
+            Environment.Exit(0);
+            return 0;
+        }
+    }
+
+    /// <summary>The stand-in host with the plug-in loaded on its server and console sides.</summary>
+    public class Session
+    {
+        public Session(string dataDir)
+        {
+            Host = new CoreHost(Path.Combine(dataDir, "state"));
+            Agents = new AgentNetwork(Host.Store);
+            Agents.LoadFolder(Path.Combine(dataDir, "workstations"));
+            Server = new CoreServer(Host);
+            Console = new CoreConsole(Host);
+
+            Plugin = new AntiVirusVelmeto(CultureInfo.CurrentUICulture, true);
+            Host.Register(Plugin);
+            string savedConfiguration = Path.Combine(dataDir, "AntiVirusServerConfiguration.xml");
+            if (File.Exists(savedConfiguration) && !File.Exists(Path.Combine(Host.DataDir, "AntiVirusServerConfiguration.xml")))
+            {
+                File.Copy(savedConfiguration, Path.Combine(Host.DataDir, "AntiVirusServerConfiguration.xml"));
+            }
+            ServerVelmetoConfiguration configuration = (ServerVelmetoConfiguration)Host.Load(Plugin.ProductInfo.ProductId, Plugin.ServerConfiguration.GetType());
+            if (configuration != null)
+            {
+                Plugin.ServerConfiguration = configuration;
+            }
+            VirusDefServerInfo relay = ((AntiVirusServerConfiguration)Plugin.ServerConfiguration).VirusDefServerInfo;
+            Relay = new DefinitionRelay(relay.Port, 72, DateTime.Today);
+            Plugin.Initialize(CultureInfo.CurrentUICulture, Agents);
+            Plugin.Initialize(Server);
+            Plugin.Initialize(Console);
+        }
+
+        public CoreHost Host { get; private set; }
+        public AgentNetwork Agents { get; private set; }
+        public CoreServer Server { get; private set; }
+        public CoreConsole Console { get; private set; }
+        public AntiVirusVelmeto Plugin { get; private set; }
+        public DefinitionRelay Relay { get; private set; }
+
+        /// <summary>Dialogs are filled with the given control values and accepted; message boxes say yes.</summary>
+        public void AcceptDialogs(Dictionary<string, string> settings)
+        {
+            Console.MessageBoxHandler = (text, buttons) => buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+            Console.DialogHandler = form =>
+            {
+                foreach (KeyValuePair<string, string> setting in settings)
+                {
+                    foreach (Control control in form.Controls.Find(setting.Key, true))
+                    {
+                        if (control is CheckBox) ((CheckBox)control).Checked = bool.Parse(setting.Value);
+                        else if (control is RadioButton) ((RadioButton)control).Checked = bool.Parse(setting.Value);
+                        else control.Text = setting.Value;
+                    }
+                }
+                IButtonControl accept = form.AcceptButton;
+                if (accept != null)
+                {
+                    accept.PerformClick();
+                }
+                return form.DialogResult == DialogResult.None ? DialogResult.OK : form.DialogResult;
+            };
+        }
+
+        private List<WorkstationInfo> Workstations(IEnumerable<string> names)
+        {
+            Dictionary<WorkstationId, string> all = Console.CreateDataStoreAccessHelper().GetAllWksNames();
+            return all.Where(w => names.Contains(w.Value, StringComparer.OrdinalIgnoreCase)).Select(w => new WorkstationInfo(w.Key, w.Value)).ToList();
+        }
+
+        public void PrintActions()
+        {
+            System.Console.WriteLine("Actions:");
+            foreach (ActionInfo action in Plugin.Actions)
+            {
+                System.Console.WriteLine("  {0,-40} {1}", action.ActionId.Name, action.DisplayName);
+            }
+        }
+
+        public void PrintStatus(Dictionary<WorkstationId, Dictionary<string, string>> before)
+        {
+            foreach (KeyValuePair<WorkstationId, Dictionary<string, string>> workstation in StatusColumns())
+            {
+                System.Console.WriteLine("Workstation {0}:", Host.Store.Names[workstation.Key]);
+                foreach (KeyValuePair<string, string> column in workstation.Value)
+                {
+                    string old = null;
+                    if (before == null || !before[workstation.Key].TryGetValue(column.Key, out old) || old != column.Value)
+                    {
+                        System.Console.WriteLine("  {0,-28} {1}{2}", column.Key, column.Value, before == null ? "" : "   (was " + old + ")");
+                    }
+                }
+            }
+        }
+
+        public Dictionary<WorkstationId, Dictionary<string, string>> StatusColumns()
+        {
+            Dictionary<WorkstationId, Dictionary<string, string>> columns = new Dictionary<WorkstationId, Dictionary<string, string>>();
+            DataStoreAccessHelper helper = Console.CreateDataStoreAccessHelper();
+            foreach (WorkstationStatus status in helper.GetStatusData(helper.GetAllWorkstations()).Data.Values)
+            {
+                columns[status.WorkstationId] = Plugin.StatusInfo.ToDictionary(info => info.StatusItemId.Name,
+                    info => Plugin.GetStatusItemDisplayString(info, status) ?? "");
+            }
+            return columns;
+        }
+
+        /// <summary>Performs an action as the console does: on a policy (or the product), on workstations, or as a report.</summary>
+        public void Perform(string actionName, List<string> targets)
+        {
+            ActionInfo action = Plugin.Actions.FirstOrDefault(a => a.ActionId.Name == actionName);
+            ActionId actionId = action != null ? action.ActionId : new ActionId(Plugin.ProductInfo.ProductId, actionName);
+            Dictionary<WorkstationId, Dictionary<string, string>> before = StatusColumns();
+            List<WorkstationInfo> workstations = Workstations(targets);
+            if (workstations.Count > 0 && action != null && action.ActionMenu == ActionMenu.REPORT_ACTION)
+            {
+                Plugin.GenerateReport(actionId, workstations);
+            }
+            else if (workstations.Count > 0 && action != null)
+            {
+                Plugin.HandleWorkstationAction(action, new TaskWorkstations(workstations), ETaskTense.Present);
+            }
+            else if (actionName == AntiVirusConstants.antiVirusReport_ExportReport.Name)
+            {
+                Plugin.HandleReportAction(actionId, Console.CurrentReports.First(r => r.DisplayName == targets[0]));
+            }
+            else
+            {
+                GroupInfo group = targets.Count == 0 ? null : Host.Groups.GetAllGroups().Select(g => Host.Groups.GetGroupInfo(g))
+                    .FirstOrDefault(g => g.Name.Equals(targets[0], StringComparison.OrdinalIgnoreCase) && g.Visible);
+                Plugin.HandleProductAction(action ?? new ActionInfo(Plugin.ProductInfo.ProductId, actionId, actionName, "", ActionMenu.MENU_ACTION,
+                    ActionAttributes.None, new ActionBehaviour(), new List<ConsoleNode>(), ReportAttributes.None, "", new List<Privilege>()),
+                    new ScopeNode(group == null ? Plugin.ProductInfo.DisplayName : group.Name, group));
+            }
+            Host.Tasks.WaitForAll(TimeSpan.FromMinutes(5));
+            Server.DeliverEvents();
+            PrintStatus(before);
+        }
+
+        public void Shutdown()
+        {
+            Plugin.Shutdown(1000);
+            Relay.Stop();
+        }
+    }
+}
