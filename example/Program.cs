@@ -18,7 +18,7 @@ namespace Example
     public static class Program
     {
         /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value]... [--file PATH]... [ACTION [TARGET...]]</summary>
-        [STAThread]
+        [MTAThread]
         public static int Main(string[] args)
         {
             string dataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "data");
@@ -61,6 +61,8 @@ namespace Example
     {
         public Session(string dataDir)
         {
+            // The server side runs as a service: no WinForms synchronisation context on its thread.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Host = new CoreHost(Path.Combine(dataDir, "state"));
             Agents = new AgentNetwork(Host.Store);
             Agents.LoadFolder(Path.Combine(dataDir, "workstations"));

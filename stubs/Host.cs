@@ -52,15 +52,12 @@ namespace Obvilix.Console.SDK
             Groups.AddGroup(new GroupInfo(new GroupId(productId.Guid), productId, velmeto.ProductInfo.DisplayName, null));
         }
 
+        /// <summary>A lock on the named configuration; null while another holds it.</summary>
         public LockId Lock(string name)
         {
             lock (m_locks)
             {
-                if (m_locks.ContainsKey(name))
-                {
-                    throw new ConsoleException(name + " is locked");
-                }
-                return m_locks[name] = new LockId();
+                return m_locks.ContainsKey(name) ? null : (m_locks[name] = new LockId());
             }
         }
 
@@ -641,11 +638,7 @@ namespace Obvilix.Console.SDK
         {
             lock (m_locks)
             {
-                if (m_locks.ContainsKey(group))
-                {
-                    throw new ConsoleException("The group is locked");
-                }
-                return m_locks[group] = new LockId();
+                return m_locks.ContainsKey(group) ? null : (m_locks[group] = new LockId());
             }
         }
 

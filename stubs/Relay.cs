@@ -19,6 +19,7 @@ namespace Obvilix.Console.SDK
         protected LoopbackHttpServer(int port)
         {
             m_listener = new TcpListener(IPAddress.Loopback, port);
+            m_listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             m_listener.Start();
             Port = ((IPEndPoint)m_listener.LocalEndpoint).Port;
             new Thread(Serve) { IsBackground = true }.Start();
@@ -80,12 +81,16 @@ namespace Obvilix.Console.SDK
     }
 
     /// <summary>The definition relay: /UpdateDefs, /UseProxy, /UpdateLicenceInfo, /GetDownLoadStatus.</summary>
-    public class DefinitionRelay : LoopbackHttpServer
+    public class DefinitionRelay
     {
         private const string DateFormat = "MM/dd/yyyy h:mm:ss tt";
+        private readonly HttpListener m_listener = new HttpListener();
 
-        public DefinitionRelay(int port, int packageVersion, DateTime releaseDate) : base(port)
+        public DefinitionRelay(int port, int packageVersion, DateTime releaseDate)
         {
+            m_listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            m_listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
             PackageVersion = packageVersion;
             ReleaseDate = releaseDate;
             LastUpdateCheckTime = releaseDate;
@@ -106,7 +111,33 @@ namespace Obvilix.Console.SDK
         /// <summary>The relay's download state (the plug-in's VirusDefServerStatus: 4 success, 6 licence expired).</summary>
         public int DownLoadStatus { get; private set; }
 
-        protected override string Answer(string target)
+        private void Serve()
+        {
+            while (m_listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = m_listener.GetContext();
+                }
+                catch (HttpListenerException)
+                {
+                    return;
+                }
+                byte[] body = Encoding.UTF8.GetBytes(Answer(context.Request.RawUrl));
+                context.Response.ContentType = "text/xml";
+                context.Response.ContentLength64 = body.Length;
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+        }
+
+        public void Stop()
+        {
+            m_listener.Stop();
+        }
+
+        private string Answer(string target)
         {
             string path = target.Split('?')[0];
             string query = target.Contains("?") ? target.Substring(target.IndexOf('?') + 1).TrimStart('/') : "";
