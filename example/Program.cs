@@ -17,7 +17,7 @@ namespace Example
 {
     public static class Program
     {
-        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value]... [--file PATH]... [ACTION [TARGET...]]</summary>
+        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value|Button=click]... [--file PATH]... [ACTION [TARGET...]]</summary>
         [MTAThread]
         public static int Main(string[] args)
         {
@@ -107,6 +107,7 @@ namespace Example
                     {
                         if (control is CheckBox) ((CheckBox)control).Checked = bool.Parse(setting.Value);
                         else if (control is RadioButton) ((RadioButton)control).Checked = bool.Parse(setting.Value);
+                        else if (control is Button && setting.Value == "click") ((Button)control).PerformClick();
                         else control.Text = setting.Value;
                     }
                 }
