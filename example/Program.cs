@@ -108,6 +108,7 @@ namespace Example
                         if (control is CheckBox) ((CheckBox)control).Checked = bool.Parse(setting.Value);
                         else if (control is RadioButton) ((RadioButton)control).Checked = bool.Parse(setting.Value);
                         else if (control is Button && setting.Value == "click") ((Button)control).PerformClick();
+                        else if (control is TreeView) ((TreeView)control).SelectedNode = ((TreeView)control).Nodes.Find(setting.Value, true)[0];
                         else control.Text = setting.Value;
                     }
                 }
