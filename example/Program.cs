@@ -175,6 +175,8 @@ namespace Example
             }
             else if (workstations.Count > 0 && action != null)
             {
+                // The console asks for the selection's actions (with its status) before it offers the menu.
+                Plugin.GetSelectedWorkstationActions(Console.CreateDataStoreAccessHelper().GetStatusData(workstations.Select(w => w.Id).ToList()), true, false);
                 Plugin.HandleWorkstationAction(action, new TaskWorkstations(workstations), ETaskTense.Present);
             }
             else if (actionName == AntiVirusConstants.antiVirusReport_ExportReport.Name)
