@@ -137,7 +137,7 @@ namespace Obvilix.Console.SDK
             Id = new WorkstationId(Name);
             Online = (bool?)w.Attribute("Online") ?? true;
             OsInfo = (string)w.Attribute("OsInfo") ?? "v1-T-6-1-7601-0-1-0-0-1-64";
-            CoreVersion = (string)w.Attribute("CoreVersion") ?? "3.0.0.0";
+            CoreVersion = (string)w.Attribute("CoreVersion") ?? "4.10.0.0";
             Installed = (bool?)w.Attribute("Installed") ?? false;
             Version = (string)w.Attribute("Version") ?? "";
             ProductCode = (string)w.Attribute("ProductCode") ?? "";
