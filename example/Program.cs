@@ -173,11 +173,14 @@ namespace Example
             {
                 Plugin.GenerateReport(actionId, workstations);
             }
-            else if (workstations.Count > 0 && action != null)
+            else if (workstations.Count > 0)
             {
-                // The console asks for the selection's actions (with its status) before it offers the menu.
+                // The console asks for the selection's actions (with its status) before it offers the menu; an action id
+                // the menu does not list (the forced definitions update) is handed over by its id.
                 Plugin.GetSelectedWorkstationActions(Console.CreateDataStoreAccessHelper().GetStatusData(workstations.Select(w => w.Id).ToList()), true, false);
-                Plugin.HandleWorkstationAction(action, new TaskWorkstations(workstations), ETaskTense.Present);
+                Plugin.HandleWorkstationAction(action ?? new ActionInfo(Plugin.ProductInfo.ProductId, actionId, actionName, "", ActionMenu.MENU_ACTION,
+                    ActionAttributes.None, new ActionBehaviour(), new List<ConsoleNode>(), ReportAttributes.None, "", new List<Privilege>()),
+                    new TaskWorkstations(workstations), ETaskTense.Present);
             }
             else if (actionName == AntiVirusConstants.antiVirusReport_ExportReport.Name)
             {
