@@ -752,12 +752,14 @@ namespace Obvilix.Console.SDK
         {
             DataStore store = m_net.Store;
             Action<ProductId, string, object> set = (p, n, v) => store.SetStatus(Id, new StatusItemId(p, n), v);
-            set(CoreProduct, "WorkstationStatus", Online ? 1 : 0);
+            // The core reports Online (2) or Offline (3), EOnlineOfflineStatusValues.
+            set(CoreProduct, "WorkstationStatus", Online ? 2 : 3);
             set(CoreProduct, "Version", CoreVersion);
             set(CoreProduct, "OsInfo", OsInfo);
             set(CoreProduct, "LastCoreEvent", LastCoreEvent);
             set(CoreProduct, "CoreEventDateTime", CoreEventTime);
-            set(AvProduct, "StatusFlags", StatusFlags);
+            // Flag 64: the client is installed and its service runs (the server syncs such clients, the uninstall checks it is gone).
+            set(AvProduct, "StatusFlags", Installed ? StatusFlags | 64 : StatusFlags);
             set(AvProduct, "LastEvent", LastEvent == 0 ? (object)DBNull.Value : LastEvent);
             object none = DBNull.Value;
             set(AvProduct, "Version", Installed ? Version : none);

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using Example;
 using Xunit;
 
@@ -15,6 +17,13 @@ namespace Tests
             string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "example", "data");
             string target = Path.Combine(Path.GetTempPath(), "av-example-" + Guid.NewGuid().ToString("N"));
             Copy(source, target);
+            // The relay listens on a free port of its own, so that test runs side by side do not collide.
+            string configuration = Path.Combine(target, "AntiVirusServerConfiguration.xml");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            File.WriteAllText(configuration, File.ReadAllText(configuration).Replace("<Port>7724</Port>", "<Port>" + port + "</Port>"));
             return new Session(target);
         }
 
