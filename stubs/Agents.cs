@@ -526,8 +526,9 @@ namespace Obvilix.Console.SDK
 
         private int SetLicense(string encrypted)
         {
+            // An empty key (the server's evaluation licence) clears the client's key.
             string key = "";
-            if (!MsiHelper.DecryptString(encrypted, ref key) || key.Length == 0)
+            if (encrypted.Length > 0 && (!MsiHelper.DecryptString(encrypted, ref key) || key.Length == 0))
             {
                 return 1;
             }

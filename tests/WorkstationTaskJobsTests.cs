@@ -159,7 +159,6 @@ namespace Tests
             Session session = ExampleStart.Start();
             try
             {
-                session.Agents.DelayMs = 200;
                 List<string> dialogs = new List<string>();
                 session.Console.DialogHandler = form =>
                 {
@@ -204,7 +203,6 @@ namespace Tests
             Session session = ExampleStart.Start();
             try
             {
-                session.Agents.DelayMs = 200;
                 session.Console.MessageBoxHandler = (text, buttons) => DialogResult.OK;
 
                 Dictionary<string, ICoreActionResult> results = Perform(session, "uninstallAntiVirusClient", "WKS-01", "WKS-02");
@@ -319,15 +317,16 @@ namespace Tests
                         }
                     }
                 };
-                // A client that reports a policy of the server, with no licence key.
+                // A client that reports a policy of the server and a key the server (on its evaluation licence) has not.
+                session.Agents["WKS-01"].License = "OTHER-SERVER-KEY";
                 session.Agents["WKS-01"].PolicyTimeStamp = ((AntiVirusServerConfiguration)session.Plugin.ServerConfiguration).PolicyNameToPolicyConfigList["Default"].TimeStamp;
                 session.Agents["WKS-01"].Report();
 
                 Assert.True(SpinWait.SpinUntil(() => { lock (results) { return results.Count > 0; } }, 30000));
                 Assert.True(results["WKS-01"].Succeeded);
-                string key = "";
-                Assert.True(MsiHelper.DecryptString(((AntiVirusServerConfiguration)session.Plugin.ServerConfiguration).LicenseInfo.Key, ref key));
-                Assert.Equal(key, session.Agents["WKS-01"].License);
+                Assert.Equal("", ((AntiVirusServerConfiguration)session.Plugin.ServerConfiguration).LicenseInfo.Key);
+                Assert.Equal("", session.Agents["WKS-01"].License);
+                Assert.False(results.ContainsKey("WKS-02"));
             }
             finally
             {
