@@ -7,6 +7,7 @@ using Example;
 using Obvilix.Console.Common;
 using Obvilix.Console.MMC.AntiVirus;
 using Obvilix.Console.SDK;
+using Obvilix.Console.SDK.Groups;
 using Xunit;
 
 namespace Tests
@@ -170,6 +171,37 @@ namespace Tests
                 Assert.Equal(new[] { "FAVEInstallerOptions" }, dialogs);
                 Assert.Equal(Current, Column(session, "WKS-03", "Version"));
                 Assert.True(session.Agents["WKS-03"].Installed);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void FixNowOnAClientOlderThan12PromptsTheUpgradeAndInstallsOverIt()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                // WKS-01 (1.0.0.0) is put in the group of clients older than 1.2 by hand (see the report: the group's own filter matches nothing).
+                GroupId group = session.Host.Groups.GetAllGroups().First(g => session.Host.Groups.GetGroupInfo(g).Name == AntiVirusConstants.antiVirusVersionLessThan1Point2);
+                GroupInfo info = session.Host.Groups.GetGroupInfo(group);
+                LockId key = session.Host.Groups.Lock(group);
+                info.Filter.AddWorkstation(new WorkstationId("WKS-01"));
+                session.Host.Groups.SetGroupInfo(key, group, info);
+                session.Host.Groups.Unlock(key, group);
+                List<string> dialogs = new List<string>();
+                session.Console.DialogHandler = form =>
+                {
+                    dialogs.Add(form.GetType().Name);
+                    return DialogResult.OK;
+                };
+
+                Dictionary<string, ICoreActionResult> results = Perform(session, "antiVirusFixNow", "WKS-01", "WKS-02");
+                Assert.Equal(new[] { "UpgradeDlg", "FAVEInstallerOptions" }, dialogs);
+                Assert.Empty(results);
+                Assert.Equal(Current, Column(session, "WKS-01", "Version"));
             }
             finally
             {
