@@ -137,7 +137,7 @@ namespace Obvilix.Console.SDK
             Id = new WorkstationId(Name);
             Online = (bool?)w.Attribute("Online") ?? true;
             OsInfo = (string)w.Attribute("OsInfo") ?? "v1-T-6-1-7601-0-1-0-0-1-64";
-            CoreVersion = (string)w.Attribute("CoreVersion") ?? "3.0.0.0";
+            CoreVersion = (string)w.Attribute("CoreVersion") ?? "4.10.0.0";
             Installed = (bool?)w.Attribute("Installed") ?? false;
             Version = (string)w.Attribute("Version") ?? "";
             ProductCode = (string)w.Attribute("ProductCode") ?? "";
@@ -526,8 +526,9 @@ namespace Obvilix.Console.SDK
 
         private int SetLicense(string encrypted)
         {
+            // An empty key (the server's evaluation licence) clears the client's key.
             string key = "";
-            if (!MsiHelper.DecryptString(encrypted, ref key) || key.Length == 0)
+            if (encrypted.Length > 0 && (!MsiHelper.DecryptString(encrypted, ref key) || key.Length == 0))
             {
                 return 1;
             }
@@ -752,12 +753,14 @@ namespace Obvilix.Console.SDK
         {
             DataStore store = m_net.Store;
             Action<ProductId, string, object> set = (p, n, v) => store.SetStatus(Id, new StatusItemId(p, n), v);
-            set(CoreProduct, "WorkstationStatus", Online ? 1 : 0);
+            // The core reports Online (2) or Offline (3), EOnlineOfflineStatusValues.
+            set(CoreProduct, "WorkstationStatus", Online ? 2 : 3);
             set(CoreProduct, "Version", CoreVersion);
             set(CoreProduct, "OsInfo", OsInfo);
             set(CoreProduct, "LastCoreEvent", LastCoreEvent);
             set(CoreProduct, "CoreEventDateTime", CoreEventTime);
-            set(AvProduct, "StatusFlags", StatusFlags);
+            // Flag 64: the client is installed and its service runs (the server syncs such clients, the uninstall checks it is gone).
+            set(AvProduct, "StatusFlags", Installed ? StatusFlags | 64 : StatusFlags);
             set(AvProduct, "LastEvent", LastEvent == 0 ? (object)DBNull.Value : LastEvent);
             object none = DBNull.Value;
             set(AvProduct, "Version", Installed ? Version : none);
