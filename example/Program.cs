@@ -44,6 +44,7 @@ namespace Example
             if (words.Count == 0)
             {
                 session.PrintActions();
+                session.PrintOfferedActions();
                 session.PrintStatus(null);
             }
             else
@@ -131,6 +132,33 @@ namespace Example
             foreach (ActionInfo action in Plugin.Actions)
             {
                 System.Console.WriteLine("  {0,-40} {1}", action.ActionId.Name, action.DisplayName);
+            }
+        }
+
+        /// <summary>The actions the plug-in offers on its product node, on the "Default" policy node and for all workstations selected.</summary>
+        public Dictionary<string, List<string>> OfferedActions()
+        {
+            Dictionary<string, List<string>> offered = new Dictionary<string, List<string>>();
+            GroupId productGroup = new GroupId(Plugin.ProductInfo.ProductId.Guid);
+            GroupId policyGroup = Host.Groups.GetAllGroups().FirstOrDefault(g => Host.Groups.GetGroupInfo(g).Visible
+                && Host.Groups.GetGroupInfo(g).Parent == productGroup && Host.Groups.GetGroupInfo(g).Name == AntiVirusConstants.defaultPolicyName);
+            DataStoreAccessHelper helper = Console.CreateDataStoreAccessHelper();
+            Dictionary<string, IList<ActionInfo>> lists = new Dictionary<string, IList<ActionInfo>>();
+            lists["product node"] = Plugin.GetScopeNodeActions(ConsoleNode.ScopeActionCenter, null, productGroup);
+            lists["policy node " + AntiVirusConstants.defaultPolicyName] = policyGroup == null ? null : Plugin.GetScopeNodeActions(ConsoleNode.ScopeActionCenter, null, policyGroup);
+            lists["workstation selection"] = Plugin.GetSelectedWorkstationActions(helper.GetStatusData(helper.GetAllWorkstations()), true, false);
+            foreach (KeyValuePair<string, IList<ActionInfo>> list in lists)
+            {
+                offered[list.Key] = list.Value == null ? new List<string>() : list.Value.Select(a => a.ActionId.Name).ToList();
+            }
+            return offered;
+        }
+
+        public void PrintOfferedActions()
+        {
+            foreach (KeyValuePair<string, List<string>> list in OfferedActions())
+            {
+                System.Console.WriteLine("Offered on the {0}: {1}", list.Key, string.Join(", ", list.Value));
             }
         }
 

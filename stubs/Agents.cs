@@ -752,7 +752,7 @@ namespace Obvilix.Console.SDK
         {
             DataStore store = m_net.Store;
             Action<ProductId, string, object> set = (p, n, v) => store.SetStatus(Id, new StatusItemId(p, n), v);
-            set(CoreProduct, "WorkstationStatus", Online ? 1 : 0);
+            set(CoreProduct, "WorkstationStatus", (int)(Online ? EOnlineOfflineStatusValues.Online : EOnlineOfflineStatusValues.Offline));
             set(CoreProduct, "Version", CoreVersion);
             set(CoreProduct, "OsInfo", OsInfo);
             set(CoreProduct, "LastCoreEvent", LastCoreEvent);

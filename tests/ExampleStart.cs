@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using Example;
 using Xunit;
 
@@ -15,7 +18,20 @@ namespace Tests
             string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "example", "data");
             string target = Path.Combine(Path.GetTempPath(), "av-example-" + Guid.NewGuid().ToString("N"));
             Copy(source, target);
+            UseFreeRelayPort(Path.Combine(target, "AntiVirusServerConfiguration.xml"));
             return new Session(target);
+        }
+
+        /// <summary>Tests run beside other runs of the example: the relay of the copy listens on a port of its own.</summary>
+        private static void UseFreeRelayPort(string configuration)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string text = File.ReadAllText(configuration);
+            File.WriteAllText(configuration, Regex.Replace(text, "(<VirusDefServerInfo>(?:(?!</VirusDefServerInfo>).)*?<Port>)\\d+(</Port>)",
+                m => m.Groups[1].Value + port + m.Groups[2].Value, RegexOptions.Singleline));
         }
 
         private static void Copy(string source, string target)
