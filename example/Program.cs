@@ -17,12 +17,13 @@ namespace Example
 {
     public static class Program
     {
-        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value]... [--file PATH]... [ACTION [TARGET...]]</summary>
+        /// <summary>Example.exe [--data DIR] [--accept] [--wait SECONDS] [--set Control=Value]... [--file PATH]... [ACTION [TARGET...]]</summary>
         [MTAThread]
         public static int Main(string[] args)
         {
             string dataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "data");
             bool bAccept = false;
+            int iWaitSeconds = 0;
             Dictionary<string, string> settings = new Dictionary<string, string>();
             List<string> files = new List<string>();
             List<string> words = new List<string>();
@@ -30,12 +31,14 @@ namespace Example
             {
                 if (args[i] == "--data") dataDir = args[++i];
                 else if (args[i] == "--accept") bAccept = true;
+                else if (args[i] == "--wait") iWaitSeconds = int.Parse(args[++i]);
                 else if (args[i] == "--set") { string[] pair = args[++i].Split(new[] { '=' }, 2); settings[pair[0]] = pair[1]; }
                 else if (args[i] == "--file") files.Add(args[++i]);
                 else words.Add(args[i]);
             }
 
             Session session = new Session(dataDir);
+            session.AutomaticWorkWait = TimeSpan.FromSeconds(iWaitSeconds);
             if (bAccept)
             {
                 session.AcceptDialogs(settings);
@@ -95,6 +98,9 @@ namespace Example
         public CoreConsole Console { get; private set; }
         public AntiVirusVelmeto Plugin { get; private set; }
         public DefinitionRelay Relay { get; private set; }
+
+        /// <summary>How long Perform waits after the action's tasks for the server's automatic work (status-change synchronisation) and its tasks.</summary>
+        public TimeSpan AutomaticWorkWait { get; set; }
 
         /// <summary>Dialogs are filled with the given control values and accepted; message boxes say yes.</summary>
         public void AcceptDialogs(Dictionary<string, string> settings)
@@ -218,6 +224,11 @@ namespace Example
                     new ScopeNode(group == null ? Plugin.ProductInfo.DisplayName : group.Name, group));
             }
             Host.Tasks.WaitForAll(TimeSpan.FromMinutes(5));
+            if (AutomaticWorkWait > TimeSpan.Zero)
+            {
+                System.Threading.Thread.Sleep(AutomaticWorkWait);
+                Host.Tasks.WaitForAll(TimeSpan.FromMinutes(5));
+            }
             Server.DeliverEvents();
             PrintStatus(before);
         }

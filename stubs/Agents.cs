@@ -126,6 +126,8 @@ namespace Obvilix.Console.SDK
         public static readonly ProductId AvProduct = new ProductId(new Guid("{88561F19-F5FE-4551-B29B-181B8E281D38}"));
         public static readonly ProductId CoreProduct = new ProductId(new Guid("{B6267655-C0DE-4057-B801-F9FF8612A9C9}"));
         private static readonly CultureInfo s_us = new CultureInfo("en-US");
+        /// <summary>StatusFlags bit of a client that has not been initialised (no policy received since its installation).</summary>
+        private const int AvUnInitializedBit = 30;
         private readonly AgentNetwork m_net;
         private int m_iScanGeneration;
         private int m_iNextQid;
@@ -295,6 +297,7 @@ namespace Obvilix.Console.SDK
             {
                 Installed = true;
                 Version = version;
+                StatusFlags |= 1 << AvUnInitializedBit;
                 ProductCode = code;
                 ProductName = name;
                 if (Firewall == 2 || !drivers)
@@ -512,6 +515,7 @@ namespace Obvilix.Console.SDK
             {
                 Firewall = 0;
             }
+            StatusFlags &= ~(1 << AvUnInitializedBit);
             SetAP(PolicyAPEnabled ? 1 : 0);
             Event(7018, Ev("EVENT", "PNAME", PolicyName, "PID", PolicyId.ToString()));
             Report();

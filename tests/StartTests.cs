@@ -59,5 +59,47 @@ namespace Tests
                 session.Shutdown();
             }
         }
+
+        [Fact]
+        public void StatusChangeSynchronisesWorkstationsAndInitialisesNewClient()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                List<TaskStatus> completed = new List<TaskStatus>();
+                session.Host.Tasks.TaskCompleted += status => { lock (completed) { completed.Add(status); } };
+                string defaultTimeStamp = ((AntiVirusServerConfiguration)session.Plugin.ServerConfiguration).PolicyNameToPolicyConfigList["Default"].TimeStamp.ToString();
+                Agent stale = session.Agents["WKS-01"], noPolicy = session.Agents["WKS-02"], fresh = session.Agents["WKS-03"];
+                stale.PolicyTimeStamp = "1";
+                stale.License = "OTHER-KEY";
+                stale.StatusFlags = noPolicy.StatusFlags = 64;
+                noPolicy.PolicyId = 7;
+                noPolicy.PolicyTimeStamp = "1";
+                fresh.Installed = true;
+                fresh.Version = "1.0.0.0";
+                fresh.StatusFlags = 1 << 30;
+                foreach (Agent agent in new[] { fresh, stale, noPolicy })
+                {
+                    agent.Report();
+                }
+                Func<string, string, TaskStatus> find = (action, wks) => { lock (completed) { return completed.FirstOrDefault(t => t.TaskActionParams.ActionId.Name == action && t.Workstations.All.Any(w => w.WorkstationDisplayName == wks)); } };
+                for (int i = 0; i < 300 && (find("antiVirusSyncWksPolicy", "WKS-01") == null || find("antiVirusSyncWksPolicy", "WKS-02") == null
+                    || find("antiVirusSetLicense", "WKS-01") == null || find("antiVirusApplyAll", "WKS-03") == null); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                session.Host.Tasks.WaitForAll(TimeSpan.FromMinutes(1));
+                Assert.Equal(defaultTimeStamp, stale.PolicyTimeStamp);
+                Assert.Equal(0, noPolicy.PolicyId);
+                Assert.Equal("", ((SetLicenseActionParams)find("antiVirusSetLicense", "WKS-01").TaskActionParams).LicenseKey);
+                Assert.Equal("OTHER-KEY", stale.License);
+                Assert.NotNull(find("antiVirusApplyAll", "WKS-03"));
+                Assert.Equal(0, fresh.StatusFlags & (1 << 30));
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
     }
 }
