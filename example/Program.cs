@@ -89,7 +89,7 @@ namespace Example
             Relay = new DefinitionRelay(relay.Port, 72, DateTime.Today);
             Plugin.Initialize(CultureInfo.CurrentUICulture, Agents);
             Plugin.Initialize(Server);
-            Plugin.Initialize(Console);
+            Plugin.InitializeConsoleSide(Console);
         }
 
         public CoreHost Host { get; private set; }

@@ -117,6 +117,10 @@ namespace Obvilix.Console.SDK
         {
         }
 
+        [ThreadStatic]
+        private static bool t_bConsoleSideStarting;
+        private ICoreServer m_ownerServer;
+
         protected Velmeto(CultureInfo localeToUse, bool bAllowUI)
         {
             Locale = localeToUse;
@@ -126,7 +130,7 @@ namespace Obvilix.Console.SDK
         protected CultureInfo Locale { get; private set; }
         protected bool AllowUI { get; private set; }
         protected ICoreConsole OwnerConsole { get; private set; }
-        protected ICoreServer OwnerServer { get; private set; }
+        protected ICoreServer OwnerServer { get { return t_bConsoleSideStarting ? null : m_ownerServer; } private set { m_ownerServer = value; } }
         protected ICoreConsoleMultiServer MultiServerOwnerConsole { get; private set; }
         public ConsoleVelmetoConfiguration ConsoleConfiguration { get; set; }
         public virtual ServerVelmetoConfiguration ServerConfiguration { get; set; }
@@ -157,6 +161,24 @@ namespace Obvilix.Console.SDK
         {
             OwnerConsole = ownerConsole;
             MultiServerOwnerConsole = ownerConsole as ICoreConsoleMultiServer;
+        }
+
+        /// <summary>
+        /// The real host loads the plug-in twice, in the server's process and in each console's, so the console side
+        /// starts without a server. Here one instance plays both sides: while its console side starts, the thread
+        /// starting it does not see the server.
+        /// </summary>
+        public void InitializeConsoleSide(ICoreConsole ownerConsole)
+        {
+            t_bConsoleSideStarting = true;
+            try
+            {
+                Initialize(ownerConsole);
+            }
+            finally
+            {
+                t_bConsoleSideStarting = false;
+            }
         }
 
         public virtual void Shutdown(int maxWaitMs) { }

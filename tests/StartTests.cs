@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Example;
 using Obvilix.Console.Common;
 using Obvilix.Console.MMC.AntiVirus;
@@ -100,6 +102,54 @@ namespace Tests
             {
                 session.Shutdown();
             }
+        }
+
+        [Fact]
+        public void AlertsAreRaisedForThreatsDisabledProtectionButNotForTheEvaluationLicence()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                session.Console.MessageBoxHandler = (text, buttons) => buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+                session.Console.DialogHandler = form => DialogResult.OK;
+                List<string> wks01 = new List<string> { "WKS-01" };
+                session.Perform("antiVirusScan_Quick", wks01);
+                session.Perform("antiVirusDisableAPPermanently", wks01);
+                session.Perform("antiVirusDisableFirewallProtection", wks01);
+                // The pending AP / firewall alerts go out on an hourly timer, the licence check once a day: the test fires them.
+                Fire(session.Plugin, "m_PendingAPAlertInfo", "DisplayProc", null, null);
+                Fire(session.Plugin, "m_pendingFirewallDisabledAlertInfo", "DisplayProc", null, null);
+                object manager = Field(session.Plugin, "m_AlertModelManager");
+                foreach (AlertModelBase model in ((System.Collections.IDictionary)Field(manager, "_AntiVirusAlertModels")).Values)
+                {
+                    model.CheckAndAddAlertIfRequired();
+                }
+                List<AlertInfo> alerts;
+                lock (session.Server.Alerts)
+                {
+                    alerts = session.Server.Alerts.ToList();
+                }
+                WorkstationId id = new WorkstationId("WKS-01");
+                Assert.Single(alerts, a => a.ModelId.Id == 2005 && a.Workstations.Contains(id));
+                Assert.Contains(alerts, a => a.ModelId.Id == 2001 && a.Workstations.Contains(id));
+                Assert.Contains(alerts, a => a.ModelId.Id == 2011 && a.Workstations.Contains(id));
+                Assert.DoesNotContain(alerts, a => a.ModelId.Id == 2000);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static void Fire(object target, string field, string method, params object[] args)
+        {
+            object holder = Field(target, field);
+            holder.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(holder, args);
         }
     }
 }

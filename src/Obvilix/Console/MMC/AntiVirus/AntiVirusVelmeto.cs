@@ -649,6 +649,11 @@ namespace Obvilix.Console.MMC.AntiVirus
             }
             m_WaitHandle = null;
             m_RegisteredWaitHandle = null;
+
+            if (m_AlertModelManager != null)
+            {
+                m_AlertModelManager.UnsubscribeToAlerts();
+            }
             
             UnsubscribeToEvents();
         }

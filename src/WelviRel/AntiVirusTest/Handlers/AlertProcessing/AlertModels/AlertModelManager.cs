@@ -24,6 +24,7 @@ namespace Obvilix.Console.MMC.AntiVirus
             _AlertModelCheckTime = checkTime;
             
             Thread t = new Thread(RunMessagePump);
+            t.IsBackground = true; // allow application to end
             t.Start();
         }
 
