@@ -125,6 +125,7 @@ namespace Obvilix.Console.SDK
     {
         public static readonly ProductId AvProduct = new ProductId(new Guid("{88561F19-F5FE-4551-B29B-181B8E281D38}"));
         public static readonly ProductId CoreProduct = new ProductId(new Guid("{B6267655-C0DE-4057-B801-F9FF8612A9C9}"));
+        public static readonly ProductId LegacyAvProduct = new ProductId(new Guid("{C9B803FF-F88C-4E6C-9F01-D0D42ECD6323}"));
         private static readonly CultureInfo s_us = new CultureInfo("en-US");
         /// <summary>StatusFlags bit of a client that has not been initialised (no policy received since its installation).</summary>
         private const int AvUnInitializedBit = 30;
@@ -145,6 +146,7 @@ namespace Obvilix.Console.SDK
             ProductCode = (string)w.Attribute("ProductCode") ?? "";
             ProductName = (string)w.Attribute("ProductName") ?? "Obvilix Anti-Virus Enterprise Workstation";
             OtherAntiVirus = (string)w.Attribute("OtherAntiVirus") ?? "";
+            LegacyVersion = (string)w.Attribute("LegacyVersion") ?? "";
             PolicyName = (string)w.Attribute("PolicyName") ?? "";
             PolicyId = (int?)w.Attribute("PolicyId") ?? 0;
             PolicyTimeStamp = (string)w.Attribute("PolicyTimeStamp") ?? "";
@@ -184,6 +186,8 @@ namespace Obvilix.Console.SDK
         public string ProductCode { get; set; }
         public string ProductName { get; set; }
         public string OtherAntiVirus { get; set; }
+        /// <summary>Version of the legacy anti-virus client (old product) installed beside the agent; empty when none.</summary>
+        public string LegacyVersion { get; set; }
         public string PolicyName { get; set; }
         public int PolicyId { get; set; }
         public string PolicyTimeStamp { get; set; }
@@ -780,6 +784,11 @@ namespace Obvilix.Console.SDK
             set(AvProduct, "LicenseExpiryDate", Installed ? LicenseExpiry : none);
             set(AvProduct, "FirewallStatus", Installed ? Firewall : none);
             set(AvProduct, "APStatus", Installed ? ActiveProtection : none);
+            if (LegacyVersion.Length > 0)
+            {
+                set(LegacyAvProduct, "Version", LegacyVersion);
+                set(LegacyAvProduct, "LastEvent", 7014);
+            }
             store.RaiseStatusChanged(Id);
         }
 

@@ -211,6 +211,8 @@ namespace Obvilix.Console.SDK
     {
         private readonly CoreHost m_host;
         private readonly Control m_invoker = new Control();
+        [ThreadStatic]
+        private static bool t_bInvoking;
         private readonly Dictionary<string, ReportInfo> m_reports = new Dictionary<string, ReportInfo>();
 
         public CoreConsole(CoreHost host)
@@ -234,7 +236,7 @@ namespace Obvilix.Console.SDK
         public ITaskProcessor TaskProcessor { get { return m_host.Tasks; } }
         public IReportManager ReportManager { get { return this; } }
         public IEnumerable<ReportInfo> CurrentReports { get { lock (m_reports) { return m_reports.Values.ToList(); } } }
-        public bool InvokeRequired { get { return m_invoker.InvokeRequired; } }
+        public bool InvokeRequired { get { return !t_bInvoking && m_invoker.InvokeRequired; } }
 
         public DataStoreAccessHelper CreateDataStoreAccessHelper() { return new DataStoreAccessHelper(m_host.Store); }
         public DataStoreAccessHelper CreateDataStoreAccessHelper(bool recent) { return CreateDataStoreAccessHelper(); }
@@ -303,7 +305,21 @@ namespace Obvilix.Console.SDK
             return ShowMessageBox(text, caption, buttons, icon);
         }
 
-        public object Invoke(Delegate method, object[] args) { return method.DynamicInvoke(args); }
+        /// <summary>The stand-in console has no message loop: Invoke runs the method on the caller's thread as if on the console's (InvokeRequired is false inside).</summary>
+        public object Invoke(Delegate method, object[] args)
+        {
+            bool bWasInvoking = t_bInvoking;
+            t_bInvoking = true;
+            try
+            {
+                return method.DynamicInvoke(args);
+            }
+            finally
+            {
+                t_bInvoking = bWasInvoking;
+            }
+        }
+
         public IAsyncResult BeginInvoke(Delegate method, object[] args) { return m_invoker.BeginInvoke(method, args); }
         public object EndInvoke(IAsyncResult result) { return m_invoker.EndInvoke(result); }
         public IConsoleScopeNode GetConsoleScopeNode(ConsoleNode node) { return new ScopeNode(node.ToString(), null); }

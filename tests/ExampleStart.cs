@@ -15,10 +15,17 @@ namespace Tests
     {
         public static Session Start()
         {
+            return Start(folder => { });
+        }
+
+        /// <summary>As Start(), with the copied data folder handed to prepare before the host starts on it.</summary>
+        public static Session Start(Action<string> prepare)
+        {
             string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "example", "data");
             string target = Path.Combine(Path.GetTempPath(), "av-example-" + Guid.NewGuid().ToString("N"));
             Copy(source, target);
             UseFreeRelayPort(Path.Combine(target, "AntiVirusServerConfiguration.xml"));
+            prepare(target);
             return new Session(target);
         }
 

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Example;
+using Microsoft.Win32;
 using Obvilix.Console.Common;
 using Obvilix.Console.MMC.AntiVirus;
 using Obvilix.Console.SDK;
@@ -134,6 +137,44 @@ namespace Tests
                 Assert.Contains(alerts, a => a.ModelId.Id == 2001 && a.Workstations.Contains(id));
                 Assert.Contains(alerts, a => a.ModelId.Id == 2011 && a.Workstations.Contains(id));
                 Assert.DoesNotContain(alerts, a => a.ModelId.Id == 2000);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void LegacyAntiVirusNoticeShowsOnTheConsole()
+        {
+            const string uninstallKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\ObvilixAVVelmetoStartTest";
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(uninstallKey))
+            {
+                key.SetValue("DisplayName", "Obvilix Anti-Virus Velmeto");
+            }
+            Session session;
+            try
+            {
+                session = ExampleStart.Start(folder =>
+                {
+                    string file = Path.Combine(folder, "workstations", "WKS-02.xml");
+                    XDocument workstation = XDocument.Load(file);
+                    workstation.Root.SetAttributeValue("LegacyVersion", "3.5.0.0");
+                    workstation.Save(file);
+                });
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(uninstallKey, false);
+            }
+            try
+            {
+                ManualResetEvent shown = new ManualResetEvent(false);
+                string dialog = null;
+                session.Console.DialogHandler = form => { dialog = form.GetType().Name; shown.Set(); return DialogResult.OK; };
+                Assert.True(((AntiVirusServerConfiguration)session.Plugin.ServerConfiguration).OldAVVelmetoInstalled);
+                Assert.True(shown.WaitOne(TimeSpan.FromSeconds(20)));
+                Assert.Equal("AntiVirusNoticeDlg", dialog);
             }
             finally
             {
