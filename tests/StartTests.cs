@@ -119,6 +119,13 @@ namespace Tests
                 session.Perform("antiVirusScan_Quick", wks01);
                 session.Perform("antiVirusDisableAPPermanently", wks01);
                 session.Perform("antiVirusDisableFirewallProtection", wks01);
+                // The scan's threat events come when the agent's scan ends; the host delivers events as they arrive.
+                Func<bool> threatAlerted = () => { lock (session.Server.Alerts) { return session.Server.Alerts.Exists(a => a.ModelId.Id == 2005); } };
+                for (int i = 0; i < 300 && !threatAlerted(); i++)
+                {
+                    Thread.Sleep(100);
+                    session.Server.DeliverEvents();
+                }
                 // The pending AP / firewall alerts go out on an hourly timer, the licence check once a day: the test fires them.
                 Fire(session.Plugin, "m_PendingAPAlertInfo", "DisplayProc", null, null);
                 Fire(session.Plugin, "m_pendingFirewallDisabledAlertInfo", "DisplayProc", null, null);
