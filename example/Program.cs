@@ -17,12 +17,13 @@ namespace Example
 {
     public static class Program
     {
-        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value|Button=click]... [--file PATH]... [ACTION [TARGET...]]</summary>
+        /// <summary>Example.exe [--data DIR] [--accept] [--wait SECONDS] [--set Control=Value|Button=click]... [--file PATH]... [ACTION [TARGET...]]</summary>
         [MTAThread]
         public static int Main(string[] args)
         {
             string dataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "data");
             bool bAccept = false;
+            int iWaitSeconds = 0;
             Dictionary<string, string> settings = new Dictionary<string, string>();
             List<string> files = new List<string>();
             List<string> words = new List<string>();
@@ -30,12 +31,14 @@ namespace Example
             {
                 if (args[i] == "--data") dataDir = args[++i];
                 else if (args[i] == "--accept") bAccept = true;
+                else if (args[i] == "--wait") iWaitSeconds = int.Parse(args[++i]);
                 else if (args[i] == "--set") { string[] pair = args[++i].Split(new[] { '=' }, 2); settings[pair[0]] = pair[1]; }
                 else if (args[i] == "--file") files.Add(args[++i]);
                 else words.Add(args[i]);
             }
 
             Session session = new Session(dataDir);
+            session.AutomaticWorkWait = TimeSpan.FromSeconds(iWaitSeconds);
             if (bAccept)
             {
                 session.AcceptDialogs(settings);
@@ -44,6 +47,7 @@ namespace Example
             if (words.Count == 0)
             {
                 session.PrintActions();
+                session.PrintOfferedActions();
                 session.PrintStatus(null);
             }
             else
@@ -85,7 +89,7 @@ namespace Example
             Relay = new DefinitionRelay(relay.Port, 72, DateTime.Today);
             Plugin.Initialize(CultureInfo.CurrentUICulture, Agents);
             Plugin.Initialize(Server);
-            Plugin.Initialize(Console);
+            Plugin.InitializeConsoleSide(Console);
         }
 
         public CoreHost Host { get; private set; }
@@ -94,6 +98,9 @@ namespace Example
         public CoreConsole Console { get; private set; }
         public AntiVirusVelmeto Plugin { get; private set; }
         public DefinitionRelay Relay { get; private set; }
+
+        /// <summary>How long Perform waits after the action's tasks for the server's automatic work (status-change synchronisation) and its tasks.</summary>
+        public TimeSpan AutomaticWorkWait { get; set; }
 
         /// <summary>Dialogs are filled with the given control values and accepted; message boxes say yes.</summary>
         public void AcceptDialogs(Dictionary<string, string> settings)
@@ -133,6 +140,33 @@ namespace Example
             foreach (ActionInfo action in Plugin.Actions)
             {
                 System.Console.WriteLine("  {0,-40} {1}", action.ActionId.Name, action.DisplayName);
+            }
+        }
+
+        /// <summary>The actions the plug-in offers on its product node, on the "Default" policy node and for all workstations selected.</summary>
+        public Dictionary<string, List<string>> OfferedActions()
+        {
+            Dictionary<string, List<string>> offered = new Dictionary<string, List<string>>();
+            GroupId productGroup = new GroupId(Plugin.ProductInfo.ProductId.Guid);
+            GroupId policyGroup = Host.Groups.GetAllGroups().FirstOrDefault(g => Host.Groups.GetGroupInfo(g).Visible
+                && Host.Groups.GetGroupInfo(g).Parent == productGroup && Host.Groups.GetGroupInfo(g).Name == AntiVirusConstants.defaultPolicyName);
+            DataStoreAccessHelper helper = Console.CreateDataStoreAccessHelper();
+            Dictionary<string, IList<ActionInfo>> lists = new Dictionary<string, IList<ActionInfo>>();
+            lists["product node"] = Plugin.GetScopeNodeActions(ConsoleNode.ScopeActionCenter, null, productGroup);
+            lists["policy node " + AntiVirusConstants.defaultPolicyName] = policyGroup == null ? null : Plugin.GetScopeNodeActions(ConsoleNode.ScopeActionCenter, null, policyGroup);
+            lists["workstation selection"] = Plugin.GetSelectedWorkstationActions(helper.GetStatusData(helper.GetAllWorkstations()), true, false);
+            foreach (KeyValuePair<string, IList<ActionInfo>> list in lists)
+            {
+                offered[list.Key] = list.Value == null ? new List<string>() : list.Value.Select(a => a.ActionId.Name).ToList();
+            }
+            return offered;
+        }
+
+        public void PrintOfferedActions()
+        {
+            foreach (KeyValuePair<string, List<string>> list in OfferedActions())
+            {
+                System.Console.WriteLine("Offered on the {0}: {1}", list.Key, string.Join(", ", list.Value));
             }
         }
 
@@ -197,6 +231,11 @@ namespace Example
                     new ScopeNode(group == null ? Plugin.ProductInfo.DisplayName : group.Name, group));
             }
             Host.Tasks.WaitForAll(TimeSpan.FromMinutes(5));
+            if (AutomaticWorkWait > TimeSpan.Zero)
+            {
+                System.Threading.Thread.Sleep(AutomaticWorkWait);
+                Host.Tasks.WaitForAll(TimeSpan.FromMinutes(5));
+            }
             Server.DeliverEvents();
             PrintStatus(before);
         }
