@@ -75,13 +75,19 @@ namespace Tests
                 session.Host.Tasks.TaskCompleted += status => { lock (completed) { completed.Add(status); } };
                 string defaultTimeStamp = ((AntiVirusServerConfiguration)session.Plugin.ServerConfiguration).PolicyNameToPolicyConfigList["Default"].TimeStamp.ToString();
                 Agent stale = session.Agents["WKS-01"], noPolicy = session.Agents["WKS-02"], fresh = session.Agents["WKS-03"];
+                foreach (Agent agent in new[] { stale, noPolicy })
+                {
+                    agent.Online = false;
+                    agent.Report();
+                    agent.Online = true;
+                }
                 stale.PolicyTimeStamp = "1";
                 stale.License = "OTHER-KEY";
                 stale.StatusFlags = noPolicy.StatusFlags = 64;
                 noPolicy.PolicyId = 7;
                 noPolicy.PolicyTimeStamp = "1";
                 fresh.Installed = true;
-                fresh.Version = "1.0.0.0";
+                fresh.Version = AntiVirusConstants.AssemblyVersion;
                 fresh.StatusFlags = 1 << 30;
                 foreach (Agent agent in new[] { fresh, stale, noPolicy })
                 {
@@ -97,7 +103,7 @@ namespace Tests
                 Assert.Equal(defaultTimeStamp, stale.PolicyTimeStamp);
                 Assert.Equal(0, noPolicy.PolicyId);
                 Assert.Equal("", ((SetLicenseActionParams)find("antiVirusSetLicense", "WKS-01").TaskActionParams).LicenseKey);
-                Assert.Equal("OTHER-KEY", stale.License);
+                Assert.Equal("", stale.License);
                 Assert.NotNull(find("antiVirusApplyAll", "WKS-03"));
                 Assert.Equal(0, fresh.StatusFlags & (1 << 30));
             }
