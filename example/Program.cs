@@ -17,7 +17,7 @@ namespace Example
 {
     public static class Program
     {
-        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value]... [--file PATH]... [ACTION [TARGET...]]</summary>
+        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value]... [--file PATH]... [ACTION [TARGET...] [--then ACTION [TARGET...]]...]</summary>
         [MTAThread]
         public static int Main(string[] args)
         {
@@ -32,6 +32,7 @@ namespace Example
                 else if (args[i] == "--accept") bAccept = true;
                 else if (args[i] == "--set") { string[] pair = args[++i].Split(new[] { '=' }, 2); settings[pair[0]] = pair[1]; }
                 else if (args[i] == "--file") files.Add(args[++i]);
+                else if (args[i] == "--then") words.Add(args[i]);
                 else words.Add(args[i]);
             }
 
@@ -48,7 +49,20 @@ namespace Example
             }
             else
             {
-                session.Perform(words[0], words.Skip(1).ToList());
+                // "--then" separates actions performed one after the other in the same run.
+                List<string> action = new List<string>();
+                foreach (string word in words.Concat(new[] { "--then" }))
+                {
+                    if (word != "--then")
+                    {
+                        action.Add(word);
+                    }
+                    else if (action.Count > 0)
+                    {
+                        session.Perform(action[0], action.Skip(1).ToList());
+                        action.Clear();
+                    }
+                }
             }
             session.Shutdown();
             Environment.Exit(0);

@@ -400,6 +400,7 @@ namespace Obvilix.Console.SDK
         private readonly List<TaskStatus> m_lstTasks = new List<TaskStatus>();
         private readonly List<KeyValuePair<TaskId, ITaskEventSubscriber>> m_subscribers = new List<KeyValuePair<TaskId, ITaskEventSubscriber>>();
         private readonly TaskFactory m_factory = new TaskFactory();
+        private readonly HashSet<TaskStatus> m_notified = new HashSet<TaskStatus>();
 
         public TaskProcessor(CoreHost host)
         {
@@ -492,14 +493,25 @@ namespace Obvilix.Console.SDK
             {
                 eventType |= ETaskEventType.TaskCompletionWithFailure;
             }
-            foreach (ITaskEventSubscriber subscriber in subscribers)
+            try
             {
-                subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
+                foreach (ITaskEventSubscriber subscriber in subscribers)
+                {
+                    subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
+                }
+                Action<TaskStatus> handler = TaskCompleted;
+                if (handler != null)
+                {
+                    handler(status);
+                }
             }
-            Action<TaskStatus> handler = TaskCompleted;
-            if (handler != null)
+            finally
             {
-                handler(status);
+                // WaitForAll returns once the subscribers (e.g. a report being finished) are done with the task.
+                lock (m_notified)
+                {
+                    m_notified.Add(status);
+                }
             }
         }
 
@@ -511,7 +523,7 @@ namespace Obvilix.Console.SDK
             {
                 lock (m_lstTasks)
                 {
-                    if (m_lstTasks.TrueForAll(t => t.Completed))
+                    if (m_lstTasks.TrueForAll(t => t.Completed && IsNotified(t)))
                     {
                         return true;
                     }
@@ -519,6 +531,14 @@ namespace Obvilix.Console.SDK
                 Thread.Sleep(100);
             }
             return false;
+        }
+
+        private bool IsNotified(TaskStatus status)
+        {
+            lock (m_notified)
+            {
+                return m_notified.Contains(status);
+            }
         }
 
         public TaskStatus GetTaskStatus(TaskId taskId)

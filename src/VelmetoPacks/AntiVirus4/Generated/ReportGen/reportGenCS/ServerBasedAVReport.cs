@@ -427,8 +427,9 @@ namespace Obvilix.Console.MMC.AntiVirus
           }
         }
       }
-      catch (Exception)
+      catch (Exception DBGe)
       {
+        System.Console.Error.WriteLine("DBG " + DBGe);
       }
 
     }
