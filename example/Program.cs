@@ -59,6 +59,12 @@ namespace Example
                     }
                     else if (action.Count > 0)
                     {
+                        // The next action starts once the agents' scans of this one are over, a second later (reports end on the second).
+                        for (int i = 0; i < 600 && session.Agents.Agents.Any(a => a.ScanRunning); i++)
+                        {
+                            System.Threading.Thread.Sleep(100);
+                        }
+                        System.Threading.Thread.Sleep(1000);
                         session.Perform(action[0], action.Skip(1).ToList());
                         action.Clear();
                     }

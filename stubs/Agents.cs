@@ -138,6 +138,7 @@ namespace Obvilix.Console.SDK
             Online = (bool?)w.Attribute("Online") ?? true;
             OsInfo = (string)w.Attribute("OsInfo") ?? "v1-T-6-1-7601-0-1-0-0-1-64";
             CoreVersion = (string)w.Attribute("CoreVersion") ?? "3.0.0.0";
+            Domain = (string)w.Attribute("Domain") ?? "WORKGROUP";
             Installed = (bool?)w.Attribute("Installed") ?? false;
             Version = (string)w.Attribute("Version") ?? "";
             ProductCode = (string)w.Attribute("ProductCode") ?? "";
@@ -177,6 +178,8 @@ namespace Obvilix.Console.SDK
         public bool Online { get; set; }
         public string OsInfo { get; set; }
         public string CoreVersion { get; set; }
+        /// <summary>The workgroup or domain the core agent reports (WorkgroupNetBios).</summary>
+        public string Domain { get; set; }
         public bool Installed { get; set; }
         public string Version { get; set; }
         public string ProductCode { get; set; }
@@ -755,6 +758,8 @@ namespace Obvilix.Console.SDK
             set(CoreProduct, "WorkstationStatus", Online ? 1 : 0);
             set(CoreProduct, "Version", CoreVersion);
             set(CoreProduct, "OsInfo", OsInfo);
+            set(CoreProduct, "MachineName", Name);
+            set(CoreProduct, "WorkgroupNetBios", Domain);
             set(CoreProduct, "LastCoreEvent", LastCoreEvent);
             set(CoreProduct, "CoreEventDateTime", CoreEventTime);
             set(AvProduct, "StatusFlags", StatusFlags);

@@ -22,6 +22,12 @@ namespace Obvilix.Console.SDK
     public class StatusItemId : ProductItemId
     {
         public StatusItemId(ProductId product, string name) : base(product, name) { }
+
+        /// <summary>The item's name, as the plug-in compares it ("Version", "LastEvent").</summary>
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 
     [Serializable]
