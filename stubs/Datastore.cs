@@ -181,7 +181,8 @@ namespace Obvilix.Console.SDK.Datastore
 
         public LogHistoryResult GetLogHistory(List<WorkstationId> workstations, List<ProductEventId> events, DateTime from, DateTime to)
         {
-            Dictionary<WorkstationId, List<ProductEvent>> map = new Dictionary<WorkstationId, List<ProductEvent>>();
+            // Every workstation asked for has its list, empty when it logged none of the events.
+            Dictionary<WorkstationId, List<ProductEvent>> map = workstations.Distinct().ToDictionary(w => w, w => new List<ProductEvent>());
             lock (m_store.SyncRoot)
             {
                 foreach (ProductEvent productEvent in m_store.Events)

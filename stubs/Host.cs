@@ -400,6 +400,7 @@ namespace Obvilix.Console.SDK
         private readonly List<TaskStatus> m_lstTasks = new List<TaskStatus>();
         private readonly List<KeyValuePair<TaskId, ITaskEventSubscriber>> m_subscribers = new List<KeyValuePair<TaskId, ITaskEventSubscriber>>();
         private readonly TaskFactory m_factory = new TaskFactory();
+        private readonly HashSet<TaskStatus> m_completed = new HashSet<TaskStatus>();
         private readonly HashSet<TaskStatus> m_notified = new HashSet<TaskStatus>();
 
         public TaskProcessor(CoreHost host)
@@ -483,6 +484,14 @@ namespace Obvilix.Console.SDK
 
         private void Complete(TaskStatus status)
         {
+            // The last two workstations may finish together: the task completes once.
+            lock (m_completed)
+            {
+                if (!m_completed.Add(status))
+                {
+                    return;
+                }
+            }
             List<ITaskEventSubscriber> subscribers;
             lock (m_subscribers)
             {
