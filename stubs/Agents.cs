@@ -418,7 +418,7 @@ namespace Obvilix.Console.SDK
                     new XAttribute("DESCRIPTION", (string)threat.Attribute("Description") ?? ""), new XAttribute("ADVICE", (string)threat.Attribute("Advice") ?? ""));
                 Quarantine.Add(item);
                 Event(7001, Ev("EVENT", "TNAME", (string)item.Attribute("TNAME"), "CATEGORY", (string)item.Attribute("CATEGORY"), "FPATH", path, "LSCAN", now.ToString(s_us)));
-                Event(7002, Ev("EVENT", "DT", now.ToString(s_us), "FPATH", path, "TNAME", (string)item.Attribute("TNAME"), "CATEGORY", (string)item.Attribute("CATEGORY"), "SOURCE", "Scanner"));
+                Event(7002, Ev("EVENT", "DT", now.ToString(s_us), "FPATH", path, "TNAME", (string)item.Attribute("TNAME"), "CATEGORY", (string)item.Attribute("CATEGORY"), "SOURCE", "0"));
                 LastThreatDetected = now;
             }
             int files = Files.Descendants("File").Count();
@@ -434,7 +434,18 @@ namespace Obvilix.Console.SDK
                     new XAttribute("Quarantined", found.Count), new XAttribute("Total", found.Count))),
                 new XElement("Threats", found.Select(t => new XElement("Threat", new XAttribute("Name", (string)t.Attribute("Name") ?? ""),
                     new XAttribute("CleanerResult", "Quarantined"), new XAttribute("Category", (string)t.Attribute("Category") ?? ""), new XAttribute("NumTraces", 1))))));
-            Event(aborted ? 7007 : 7006, Ev("SCANHISTORY", "SCANENGINEVERSION", ScanEngineVersion, "DEFVER", DefinitionsVersion, "LSCAN", now.ToString(s_us)));
+            // The scan history lists each trace found: TYPE 4 is a file's full path.
+            XmlDocument history = Ev("SCANHISTORY", "SCANENGINEVERSION", ScanEngineVersion, "DEFVER", DefinitionsVersion, "LSCAN", now.ToString(s_us));
+            XmlElement traces = history.CreateElement("TRACES");
+            foreach (XElement threat in found)
+            {
+                XmlElement trace = history.CreateElement("TRACE");
+                trace.AppendChild(history.CreateElement("TYPE")).InnerText = "4";
+                trace.AppendChild(history.CreateElement("INFO")).InnerText = (string)threat.Attribute("Path") ?? "";
+                traces.AppendChild(trace);
+            }
+            history.DocumentElement.AppendChild(traces);
+            Event(aborted ? 7007 : 7006, history);
             if (!aborted)
             {
                 LastScan = now;
