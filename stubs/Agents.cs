@@ -170,6 +170,7 @@ namespace Obvilix.Console.SDK
             Logs = (w.Element("Logs") ?? new XElement("Logs")).Elements().Select(e => new XElement(e)).ToList();
             Files = new XElement(w.Element("Files") ?? new XElement("Files"));
             ReceivedFiles = new Dictionary<string, string>();
+            LoadEvents(w.Element("Events"));
             m_iNextQid = Quarantine.Select(q => { int n; return int.TryParse((string)q.Attribute("QID"), out n) ? n : 0; }).DefaultIfEmpty(0).Max() + 1;
         }
 
@@ -741,6 +742,28 @@ namespace Obvilix.Console.SDK
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(e.ToString());
             return doc;
+        }
+
+        /// <summary>
+        /// The events the agent logged before the server started (Events/Event: Id, DaysAgo, the event's XML inside),
+        /// as the server's data store keeps them from earlier runs.
+        /// </summary>
+        private void LoadEvents(XElement events)
+        {
+            if (events == null)
+            {
+                return;
+            }
+            foreach (XElement e in events.Elements("Event"))
+            {
+                XmlDocument xml = new XmlDocument();
+                xml.LoadXml(e.Elements().First().ToString());
+                DateTime time = DateTime.Now.AddDays(-((double?)e.Attribute("DaysAgo") ?? 0));
+                lock (m_net.Store.SyncRoot)
+                {
+                    m_net.Store.Events.Add(new WorkstationProductEvent(Id, new ProductEventId(AvProduct, (int)e.Attribute("Id")), time, xml));
+                }
+            }
         }
 
         /// <summary>Adds a product event to the server's event list; it becomes the LastEvent status item.</summary>
