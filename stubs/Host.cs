@@ -365,14 +365,16 @@ namespace Obvilix.Console.SDK
         {
             string dir = ReportDir(reportId);
             return Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => Path.GetFileName(f) != "status")
-                .Select(f => f.Substring(dir.Length + 1).Replace('/', '\\')).ToList();
+                .Select(f => f.Substring(dir.Length + 1).Replace('\\', '/')).ToList();
         }
 
+        /// <summary>
+        /// Copies a report's file (e.g. "Images/x.gif") into the folder under its bare name, the folder named as the
+        /// plug-in names it (folder + "\\" + name; Mono's InternetCache folder is "", so that is the root).
+        /// </summary>
         public void ExtractFile(ReportId reportId, string file, string folder)
         {
-            string target = Path.Combine(folder, file.Replace('\\', '/'));
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(Path.Combine(ReportDir(reportId), file.Replace('\\', '/')), target, true);
+            File.Copy(Path.Combine(ReportDir(reportId), file.Replace('\\', '/')), folder + "\\" + Path.GetFileName(file.Replace('\\', '/')), true);
         }
 
         #endregion
