@@ -265,13 +265,24 @@ namespace Obvilix.Console.SDK
             {
                 return form.ShowDialog();
             }
+            // A form shown again (a dialog asked anew) raises Shown only once: it is handed over each time it becomes visible.
             DialogResult result = DialogResult.None;
-            form.Shown += (sender, args) =>
+            EventHandler visible = null;
+            visible = (sender, args) =>
             {
-                result = DialogHandler(form);
-                form.DialogResult = result;
-                form.Close();
+                if (!form.Visible)
+                {
+                    return;
+                }
+                form.VisibleChanged -= visible;
+                form.BeginInvoke((Action)(() =>
+                {
+                    result = DialogHandler(form);
+                    form.DialogResult = result;
+                    form.Close();
+                }));
             };
+            form.VisibleChanged += visible;
             form.ShowDialog();
             return result;
         }
