@@ -141,6 +141,7 @@ namespace Obvilix.Console.SDK
             Online = (bool?)w.Attribute("Online") ?? true;
             OsInfo = (string)w.Attribute("OsInfo") ?? "v1-T-6-1-7601-0-1-0-0-1-64";
             CoreVersion = (string)w.Attribute("CoreVersion") ?? "4.10.0.0";
+            Domain = (string)w.Attribute("Domain") ?? "WORKGROUP";
             Installed = (bool?)w.Attribute("Installed") ?? false;
             Version = (string)w.Attribute("Version") ?? "";
             ProductCode = (string)w.Attribute("ProductCode") ?? "";
@@ -173,6 +174,7 @@ namespace Obvilix.Console.SDK
             Logs = (w.Element("Logs") ?? new XElement("Logs")).Elements().Select(e => new XElement(e)).ToList();
             Files = new XElement(w.Element("Files") ?? new XElement("Files"));
             ReceivedFiles = new Dictionary<string, string>();
+            LoadEvents(w.Element("Events"));
             m_iNextQid = Quarantine.Select(q => { int n; return int.TryParse((string)q.Attribute("QID"), out n) ? n : 0; }).DefaultIfEmpty(0).Max() + 1;
         }
 
@@ -181,6 +183,8 @@ namespace Obvilix.Console.SDK
         public bool Online { get; set; }
         public string OsInfo { get; set; }
         public string CoreVersion { get; set; }
+        /// <summary>The workgroup or domain the core agent reports (WorkgroupNetBios).</summary>
+        public string Domain { get; set; }
         public bool Installed { get; set; }
         public string Version { get; set; }
         public string ProductCode { get; set; }
@@ -422,7 +426,7 @@ namespace Obvilix.Console.SDK
                     new XAttribute("DESCRIPTION", (string)threat.Attribute("Description") ?? ""), new XAttribute("ADVICE", (string)threat.Attribute("Advice") ?? ""));
                 Quarantine.Add(item);
                 Event(7001, Ev("EVENT", "TNAME", (string)item.Attribute("TNAME"), "CATEGORY", (string)item.Attribute("CATEGORY"), "FPATH", path, "LSCAN", now.ToString(s_us)));
-                Event(7002, Ev("EVENT", "DT", now.ToString(s_us), "FPATH", path, "TNAME", (string)item.Attribute("TNAME"), "CATEGORY", (string)item.Attribute("CATEGORY"), "SOURCE", "Scanner"));
+                Event(7002, Ev("EVENT", "DT", now.ToString(s_us), "FPATH", path, "TNAME", (string)item.Attribute("TNAME"), "CATEGORY", (string)item.Attribute("CATEGORY"), "SOURCE", "0"));
                 LastThreatDetected = now;
             }
             int files = Files.Descendants("File").Count();
@@ -438,7 +442,18 @@ namespace Obvilix.Console.SDK
                     new XAttribute("Quarantined", found.Count), new XAttribute("Total", found.Count))),
                 new XElement("Threats", found.Select(t => new XElement("Threat", new XAttribute("Name", (string)t.Attribute("Name") ?? ""),
                     new XAttribute("CleanerResult", "Quarantined"), new XAttribute("Category", (string)t.Attribute("Category") ?? ""), new XAttribute("NumTraces", 1))))));
-            Event(aborted ? 7007 : 7006, Ev("SCANHISTORY", "SCANENGINEVERSION", ScanEngineVersion, "DEFVER", DefinitionsVersion, "LSCAN", now.ToString(s_us)));
+            // The scan history lists each trace found: TYPE 4 is a file's full path.
+            XmlDocument history = Ev("SCANHISTORY", "SCANENGINEVERSION", ScanEngineVersion, "DEFVER", DefinitionsVersion, "LSCAN", now.ToString(s_us));
+            XmlElement traces = history.CreateElement("TRACES");
+            foreach (XElement threat in found)
+            {
+                XmlElement trace = history.CreateElement("TRACE");
+                trace.AppendChild(history.CreateElement("TYPE")).InnerText = "4";
+                trace.AppendChild(history.CreateElement("INFO")).InnerText = (string)threat.Attribute("Path") ?? "";
+                traces.AppendChild(trace);
+            }
+            history.DocumentElement.AppendChild(traces);
+            Event(aborted ? 7007 : 7006, history);
             if (!aborted)
             {
                 LastScan = now;
@@ -738,6 +753,28 @@ namespace Obvilix.Console.SDK
             return doc;
         }
 
+        /// <summary>
+        /// The events the agent logged before the server started (Events/Event: Id, DaysAgo, the event's XML inside),
+        /// as the server's data store keeps them from earlier runs.
+        /// </summary>
+        private void LoadEvents(XElement events)
+        {
+            if (events == null)
+            {
+                return;
+            }
+            foreach (XElement e in events.Elements("Event"))
+            {
+                XmlDocument xml = new XmlDocument();
+                xml.LoadXml(e.Elements().First().ToString());
+                DateTime time = DateTime.Now.AddDays(-((double?)e.Attribute("DaysAgo") ?? 0));
+                lock (m_net.Store.SyncRoot)
+                {
+                    m_net.Store.Events.Add(new WorkstationProductEvent(Id, new ProductEventId(AvProduct, (int)e.Attribute("Id")), time, xml));
+                }
+            }
+        }
+
         /// <summary>Adds a product event to the server's event list; it becomes the LastEvent status item.</summary>
         public void Event(int eventId, XmlDocument xml)
         {
@@ -764,6 +801,8 @@ namespace Obvilix.Console.SDK
             set(CoreProduct, "WorkstationStatus", (int)(Online ? EOnlineOfflineStatusValues.Online : EOnlineOfflineStatusValues.Offline));
             set(CoreProduct, "Version", CoreVersion);
             set(CoreProduct, "OsInfo", OsInfo);
+            set(CoreProduct, "MachineName", Name);
+            set(CoreProduct, "WorkgroupNetBios", Domain);
             set(CoreProduct, "LastCoreEvent", LastCoreEvent);
             set(CoreProduct, "CoreEventDateTime", CoreEventTime);
             // Flag 64: the client is installed and its service runs (the server syncs such clients, the uninstall checks it is gone).

@@ -267,13 +267,24 @@ namespace Obvilix.Console.SDK
             {
                 return form.ShowDialog();
             }
+            // A form shown again (a dialog asked anew) raises Shown only once: it is handed over each time it becomes visible.
             DialogResult result = DialogResult.None;
-            form.Shown += (sender, args) =>
+            EventHandler visible = null;
+            visible = (sender, args) =>
             {
-                result = DialogHandler(form);
-                form.DialogResult = result;
-                form.Close();
+                if (!form.Visible)
+                {
+                    return;
+                }
+                form.VisibleChanged -= visible;
+                form.BeginInvoke((Action)(() =>
+                {
+                    result = DialogHandler(form);
+                    form.DialogResult = result;
+                    form.Close();
+                }));
             };
+            form.VisibleChanged += visible;
             form.ShowDialog();
             return result;
         }
@@ -381,14 +392,16 @@ namespace Obvilix.Console.SDK
         {
             string dir = ReportDir(reportId);
             return Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => Path.GetFileName(f) != "status")
-                .Select(f => f.Substring(dir.Length + 1).Replace('/', '\\')).ToList();
+                .Select(f => f.Substring(dir.Length + 1).Replace('\\', '/')).ToList();
         }
 
+        /// <summary>
+        /// Copies a report's file (e.g. "Images/x.gif") into the folder under its bare name, the folder named as the
+        /// plug-in names it (folder + "\\" + name; Mono's InternetCache folder is "", so that is the root).
+        /// </summary>
         public void ExtractFile(ReportId reportId, string file, string folder)
         {
-            string target = Path.Combine(folder, file.Replace('\\', '/'));
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(Path.Combine(ReportDir(reportId), file.Replace('\\', '/')), target, true);
+            File.Copy(Path.Combine(ReportDir(reportId), file.Replace('\\', '/')), folder + "\\" + Path.GetFileName(file.Replace('\\', '/')), true);
         }
 
         #endregion
@@ -416,6 +429,8 @@ namespace Obvilix.Console.SDK
         private readonly List<TaskStatus> m_lstTasks = new List<TaskStatus>();
         private readonly List<KeyValuePair<TaskId, ITaskEventSubscriber>> m_subscribers = new List<KeyValuePair<TaskId, ITaskEventSubscriber>>();
         private readonly TaskFactory m_factory = new TaskFactory();
+        private readonly HashSet<TaskStatus> m_completed = new HashSet<TaskStatus>();
+        private readonly HashSet<TaskStatus> m_notified = new HashSet<TaskStatus>();
 
         public TaskProcessor(CoreHost host)
         {
@@ -498,6 +513,14 @@ namespace Obvilix.Console.SDK
 
         private void Complete(TaskStatus status)
         {
+            // The last two workstations may finish together: the task completes once.
+            lock (m_completed)
+            {
+                if (!m_completed.Add(status))
+                {
+                    return;
+                }
+            }
             List<ITaskEventSubscriber> subscribers;
             lock (m_subscribers)
             {
@@ -508,14 +531,25 @@ namespace Obvilix.Console.SDK
             {
                 eventType |= ETaskEventType.TaskCompletionWithFailure;
             }
-            foreach (ITaskEventSubscriber subscriber in subscribers)
+            try
             {
-                subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
+                foreach (ITaskEventSubscriber subscriber in subscribers)
+                {
+                    subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
+                }
+                Action<TaskStatus> handler = TaskCompleted;
+                if (handler != null)
+                {
+                    handler(status);
+                }
             }
-            Action<TaskStatus> handler = TaskCompleted;
-            if (handler != null)
+            finally
             {
-                handler(status);
+                // WaitForAll returns once the subscribers (e.g. a report being finished) are done with the task.
+                lock (m_notified)
+                {
+                    m_notified.Add(status);
+                }
             }
         }
 
@@ -527,7 +561,7 @@ namespace Obvilix.Console.SDK
             {
                 lock (m_lstTasks)
                 {
-                    if (m_lstTasks.TrueForAll(t => t.Completed))
+                    if (m_lstTasks.TrueForAll(t => t.Completed && IsNotified(t)))
                     {
                         return true;
                     }
@@ -535,6 +569,14 @@ namespace Obvilix.Console.SDK
                 Thread.Sleep(100);
             }
             return false;
+        }
+
+        private bool IsNotified(TaskStatus status)
+        {
+            lock (m_notified)
+            {
+                return m_notified.Contains(status);
+            }
         }
 
         public TaskStatus GetTaskStatus(TaskId taskId)
