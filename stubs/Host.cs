@@ -638,6 +638,7 @@ namespace Obvilix.Console.SDK
         {
             lock (m_locks)
             {
+                group = group ?? m_productNode;
                 return m_locks.ContainsKey(group) ? null : (m_locks[group] = new LockId());
             }
         }
@@ -646,9 +647,12 @@ namespace Obvilix.Console.SDK
         {
             lock (m_locks)
             {
-                m_locks.Remove(group);
+                m_locks.Remove(group ?? m_productNode);
             }
         }
+
+        /// <summary>The product's node (no group: the plug-in locks it with a null group id, as for Configure).</summary>
+        private readonly GroupId m_productNode = new GroupId();
 
         public void SubscribeGroupEvents(EWorkstationGroupsEvents events, EventHandler<GroupEventArgs> handler)
         {
