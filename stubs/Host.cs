@@ -251,9 +251,15 @@ namespace Obvilix.Console.SDK
         /// <summary>Saves the configuration; the server's plug-in receives a server configuration as the host hands it on.</summary>
         public void SaveConfiguration(LockId lockId, XmlSerializerComparable configuration)
         {
+            ServerVelmetoConfiguration previous = configuration is ServerVelmetoConfiguration
+                ? (ServerVelmetoConfiguration)m_host.Load(((ServerVelmetoConfiguration)configuration).Product, configuration.GetType()) : null;
             m_host.Save(configuration);
             if (configuration is ServerVelmetoConfiguration && m_host.Velmeto != null)
             {
+                if (previous != null)
+                {
+                    m_host.Velmeto.KeepServerConfiguration(previous);
+                }
                 m_host.Velmeto.ServerConfiguration = (ServerVelmetoConfiguration)m_host.Load(((ServerVelmetoConfiguration)configuration).Product, configuration.GetType());
             }
         }

@@ -76,6 +76,7 @@ namespace Obvilix.Console.SDK
         protected override string Answer(string target)
         {
             Requests++;
+            System.Console.WriteLine("PROXY {0}", target);
             return "<html><body>" + WebUtility.HtmlEncode(target) + "</body></html>";
         }
     }
@@ -124,6 +125,7 @@ namespace Obvilix.Console.SDK
                 {
                     return;
                 }
+                System.Console.WriteLine("RELAY {0}", context.Request.RawUrl);
                 byte[] body = Encoding.UTF8.GetBytes(Answer(context.Request.RawUrl));
                 context.Response.ContentType = "text/xml";
                 context.Response.ContentLength64 = body.Length;

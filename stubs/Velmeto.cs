@@ -129,7 +129,22 @@ namespace Obvilix.Console.SDK
         protected ICoreServer OwnerServer { get; private set; }
         protected ICoreConsoleMultiServer MultiServerOwnerConsole { get; private set; }
         public ConsoleVelmetoConfiguration ConsoleConfiguration { get; set; }
-        public virtual ServerVelmetoConfiguration ServerConfiguration { get; set; }
+        public virtual ServerVelmetoConfiguration ServerConfiguration
+        {
+            get { return m_serverConfiguration; }
+            set { m_serverConfiguration = value; }
+        }
+
+        /// <summary>
+        /// Host side: puts back the server's own copy of the configuration without handing it on. The console and the
+        /// server are one plug-in object here, so a dialog that edits the configuration in place edits the server's too.
+        /// </summary>
+        internal void KeepServerConfiguration(ServerVelmetoConfiguration configuration)
+        {
+            m_serverConfiguration = configuration;
+        }
+
+        private ServerVelmetoConfiguration m_serverConfiguration;
 
         public abstract ProductInfo ProductInfo { get; }
         public abstract ICollection<ActionInfo> Actions { get; }

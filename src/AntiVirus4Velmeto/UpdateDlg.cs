@@ -85,6 +85,7 @@ namespace Obvilix.Console.MMC.AntiVirus
 
         private void AddCustomControls()
         {
+            this.Hourstxtbx.Name = "Hourstxtbx";
             this.Hourstxtbx.Parent = this.txtbxHours.Parent;
             this.Hourstxtbx.Location = this.txtbxHours.Location;
             this.Hourstxtbx.Size = this.txtbxHours.Size;

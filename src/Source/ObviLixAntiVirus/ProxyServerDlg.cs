@@ -79,6 +79,15 @@ namespace Obvilix.Console.MMC.AntiVirus
             btnTest.Location = new Point(430, 250);
             btnTest.Size = new Size(100, 25);
 
+            chkbxUseProxy.Name = "chkbxUseProxy";
+            txtbxAddress.Name = "txtbxAddress";
+            txtbxPort.Name = "txtbxPort";
+            chkbxUserAuthentication.Name = "chkbxUserAuthentication";
+            cmbAuthType.Name = "cmbAuthType";
+            txtbxUserName.Name = "txtbxUserName";
+            txtbxPassword.Name = "txtbxPassword";
+            txtbxDomain.Name = "txtbxDomain";
+            btnTest.Name = "btnTest";
             this.Controls.AddRange(new Control[] { lblProxyServerInfo, chkbxUseProxy, lblAddress, txtbxAddress, lblPort, txtbxPort,
                                                    chkbxUserAuthentication, lblAuthenticationType, cmbAuthType, lblUserName, txtbxUserName,
                                                    lblPassword, txtbxPassword, lblDomain, txtbxDomain, btnTest });
