@@ -1,75 +1,228 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
-using Obvilix.Console.Common;
+using Example;
 using Obvilix.Console.MMC.AntiVirus;
 using Obvilix.Console.SDK;
-using Obvilix.Console.SDK.Datastore;
-using Obvilix.Console.SDK.Groups;
 using Xunit;
 
 namespace Tests
 {
+    /// <summary>Configure (Updates and Proxy tabs, proxy test, Update Now) and the server property page.</summary>
     public class ServerConfigTests
     {
-        private class RecordingConsole : ICoreConsole
+        private static T Find<T>(Control root, string name) where T : Control
         {
-            public List<string> Messages = new List<string>();
-            public int Saves;
+            return (T)root.Controls.Find(name, true).First();
+        }
 
-            public DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        /// <summary>Pumps the dialog's messages until the condition holds (or 15 s pass).</summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(15); !condition() && DateTime.Now < end; )
             {
-                Messages.Add(text);
-                return DialogResult.OK;
+                Application.DoEvents();
+                Thread.Sleep(50);
             }
+        }
 
-            public DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
-            {
-                return ShowMessageBox(text, caption, buttons, icon);
-            }
-
-            public LockId Lock(XmlSerializerComparable configuration) { return new LockId(); }
-            public void SaveConfiguration(LockId lockId, XmlSerializerComparable configuration) { Saves++; }
-            public void Unlock(LockId lockId, XmlSerializerComparable configuration) { }
-
-            public IWorkstationGroupsManager GroupsManager { get { throw new NotSupportedException(); } }
-            public ITaskProcessor TaskProcessor { get { throw new NotSupportedException(); } }
-            public DataStoreAccessHelper CreateDataStoreAccessHelper(bool recent) { throw new NotSupportedException(); }
-            public string CoreServerNodeName { get { return "Server"; } }
-            public IReportManager ReportManager { get { throw new NotSupportedException(); } }
-            public IEnumerable<ReportInfo> CurrentReports { get { throw new NotSupportedException(); } }
-            public bool InvokeRequired { get { return false; } }
-            public DataStoreAccessHelper CreateDataStoreAccessHelper() { throw new NotSupportedException(); }
-            public DialogResult ShowDialog(Form form) { throw new NotSupportedException(); }
-            public DialogResult ShowCommonDialog(CommonDialog dialog) { throw new NotSupportedException(); }
-            public object Invoke(Delegate method, object[] args) { return method.DynamicInvoke(args); }
-            public ServerVelmetoConfiguration GetServerVelmetoConfiguration(ProductId productId) { throw new NotSupportedException(); }
-            public ReportId BeginNewReport(string name, ReportInfo reportInfo, string taskName, string taskDescription) { throw new NotSupportedException(); }
-            public bool HasVelmeto(ProductId productId) { return false; }
-            public void UpdateReportStatus(ReportId reportId, ReportStatus status) { }
-            public void FinalizeReport(ReportId reportId) { }
-            public IConsoleScopeNode GetConsoleScopeNode(ConsoleNode node) { throw new NotSupportedException(); }
-            public void SelectScopeNode(IConsoleScopeNode node) { }
+        private static AntiVirusServerConfiguration Saved(Session session)
+        {
+            return (AntiVirusServerConfiguration)session.Plugin.ServerConfiguration;
         }
 
         [Fact]
-        public void PropertyPageRefusesAnEnteredKeyAndKeepsTheEvaluationLicence()
+        public void ConfigureSavesHoursAndProxyAndTheRelayReceivesTheHours()
         {
-            ResourcesTests.InitResources();
-            AntiVirusServerConfiguration config = new AntiVirusServerConfiguration();
-            DateTime installed = new DateTime(2026, 12, 1);
-            config.LicenseInfo = new LicenseInfo { Key = "", Type = (int)AntiVirusLicnseType.LicenseType_Eval, InstalledDateTime = installed,
-                                                   ExpiryDate = installed.AddDays(29), HasExpiryDate = true };
-            string before = config.LicenseInfo.ToXml();
-            RecordingConsole console = new RecordingConsole();
-            Privilege license = new Privilege(AntiVirusConstants.ProductId, "License", "License", "Edit licence");
+            Session session = ExampleStart.Start();
+            try
+            {
+                session.Console.DialogHandler = form =>
+                {
+                    Find<TextBox>(form, "Hourstxtbx").Text = "12";
+                    Find<CheckBox>(form, "chkbxUseProxy").Checked = true;
+                    Find<TextBox>(form, "txtbxAddress").Text = "127.0.0.1";
+                    Find<TextBox>(form, "txtbxPort").Text = "8080";
+                    ((Button)form.AcceptButton).PerformClick();
+                    return form.DialogResult;
+                };
 
-            AntiVirusServerPropertyPage page = new AntiVirusServerPropertyPage(console, config, new List<Privilege> { license });
+                session.Perform("antiVirusConfigure", new List<string>());
 
-            Assert.False(page.ApplyLicenseKey("ABCD-EFGH-IJKL-MNOP"));
-            Assert.Equal(new[] { AntiVirusResourceMgr.GetString("tag_tar_InvalidLicenseKey") }, console.Messages);
-            Assert.Equal(0, console.Saves);
-            Assert.Equal(before, config.LicenseInfo.ToXml());
+                AVConfigSettings settings = Saved(session).AVConfigSettings;
+                Assert.Equal(12, settings.UpdateHours);
+                Assert.True(settings.UseProxy);
+                Assert.Equal("127.0.0.1", settings.Address);
+                Assert.Equal(8080, settings.Port);
+                WaitFor(() => session.Relay.UpdateInterval == 12);
+                Assert.Equal(12, session.Relay.UpdateInterval);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void UpdatesTabShowsTheRelayVersionsAndDates()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                session.Relay.PackageVersion = 7654321;
+                session.Relay.ReleaseDate = new DateTime(2026, 11, 30, 8, 15, 0);
+                string[] shown = null;
+                session.Console.DialogHandler = form =>
+                {
+                    shown = new[] { "lblVirusDefVerValue", "lblVirusDefVer64bitValue", "lblLastUpdateDateValue", "lblNextUpdateDateValue" }
+                        .Select(name => Find<Label>(form, name).Text).ToArray();
+                    return DialogResult.Cancel;
+                };
+
+                session.Perform("antiVirusConfigure", new List<string>());
+
+                string release = " (" + session.Relay.ReleaseDate + ")";
+                Assert.Equal(new[] { "7654321" + release, "7654321" + release, session.Relay.LastUpdateCheckTime.ToString(),
+                                     session.Relay.LastUpdateCheckTime.AddHours(session.Relay.UpdateInterval).ToString() }, shown);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void UpdateNowReachesTheRelay()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                DateTime before = session.Relay.LastUpdateCheckTime;
+                session.Console.DialogHandler = form =>
+                {
+                    Find<Button>(form, "btnUpdateNow").PerformClick();
+                    return DialogResult.Cancel;
+                };
+
+                session.Perform("antiVirusConfigure", new List<string>());
+
+                WaitFor(() => session.Relay.LastUpdateCheckTime != before);
+                Assert.True(session.Relay.LastUpdateCheckTime > before);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void TestProxySucceedsThroughTheProxyAndFailsOnAWrongPort()
+        {
+            Session session = ExampleStart.Start();
+            ProxyServer proxy = new ProxyServer(0);
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int wrongPort = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            try
+            {
+                List<string> results = new List<string>();
+                session.Console.DialogHandler = form =>
+                {
+                    if (form is TestProxySettingsResultsDlg)
+                    {
+                        Label result = Find<Label>(form, "lbValidationString");
+                        WaitFor(() => result.Text.Contains("\n"));
+                        results.Add(result.Text);
+                        return DialogResult.Cancel;
+                    }
+                    Find<CheckBox>(form, "chkbxUseProxy").Checked = true;
+                    Find<TextBox>(form, "txtbxAddress").Text = "127.0.0.1";
+                    foreach (int port in new[] { proxy.Port, wrongPort })
+                    {
+                        Find<TextBox>(form, "txtbxPort").Text = port.ToString();
+                        Find<Button>(form, "btnTest").PerformClick();
+                    }
+                    return DialogResult.Cancel;
+                };
+
+                session.Perform("antiVirusConfigure", new List<string>());
+
+                Assert.Equal(2, results.Count);
+                Assert.StartsWith(AntiVirusResourceMgr.GetString("tag_ProxySettingsResultDlg_TestSucceed"), results[0]);
+                Assert.StartsWith(AntiVirusResourceMgr.GetString("tag_ProxySettingsResultDlg_TestFailed"), results[1]);
+                Assert.Equal(1, proxy.Requests);
+            }
+            finally
+            {
+                proxy.Stop();
+                session.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void ConfigureClampsHoursToSeventyTwoAndRefusesAnEmptyProxyPort()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                List<string> messages = new List<string>();
+                session.Console.MessageBoxHandler = (text, buttons) => { messages.Add(text); return DialogResult.OK; };
+                bool closedWithEmptyPort = true;
+                session.Console.DialogHandler = form =>
+                {
+                    Find<TextBox>(form, "Hourstxtbx").Text = "99";
+                    Find<CheckBox>(form, "chkbxUseProxy").Checked = true;
+                    Find<TextBox>(form, "txtbxAddress").Text = "127.0.0.1";
+                    Find<TextBox>(form, "txtbxPort").Text = "";
+                    ((Button)form.AcceptButton).PerformClick();
+                    closedWithEmptyPort = form.DialogResult == DialogResult.OK;
+                    Find<TextBox>(form, "txtbxPort").Text = "3128";
+                    ((Button)form.AcceptButton).PerformClick();
+                    return form.DialogResult;
+                };
+
+                session.Perform("antiVirusConfigure", new List<string>());
+
+                Assert.False(closedWithEmptyPort);
+                Assert.Equal(new[] { AntiVirusResourceMgr.GetString("tag_avPortTxtBox_InvalidPort") }, messages);
+                Assert.Equal(72, Saved(session).AVConfigSettings.UpdateHours);
+                Assert.Equal(3128, Saved(session).AVConfigSettings.Port);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void PropertyPageShowsTheEvaluationLicenceAndRefusesAnEnteredKey()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                List<string> messages = new List<string>();
+                session.Console.MessageBoxHandler = (text, buttons) => { messages.Add(text); return DialogResult.OK; };
+                string before = Saved(session).LicenseInfo.ToXml();
+                CorePropertyPage page = session.Plugin.GetPropertyPages().Single();
+
+                Assert.Equal(AntiVirusConstants.GetEnumDisplayString(AntiVirusLicnseType.LicenseType_Eval), Find<Label>(page, "lblLicenseTypeValue").Text);
+                Assert.Equal(Saved(session).LicenseInfo.ExpiryDate.ToShortDateString(), Find<Label>(page, "lblLicenseExpiryValue").Text);
+                Find<TextBox>(page, "txtbxLicenseKey").Text = "ABCD-EFGH-IJKL-MNOP";
+                Find<Button>(page, "btnEdit").PerformClick();
+
+                Assert.Equal(new[] { AntiVirusResourceMgr.GetString("tag_tar_InvalidLicenseKey") }, messages);
+                Assert.Equal(before, Saved(session).LicenseInfo.ToXml());
+                Assert.Equal("ABCD-EFGH-IJKL-MNOP", Find<TextBox>(page, "txtbxLicenseKey").Text);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
         }
     }
 }

@@ -63,6 +63,11 @@ namespace Obvilix.Console.MMC.AntiVirus
             btnEdit.Location = new Point(320, 183);
             btnEdit.Size = new Size(90, 25);
 
+            lblLicenseTypeValue.Name = "lblLicenseTypeValue";
+            lblLicenseExpiryValue.Name = "lblLicenseExpiryValue";
+            lblLicenseKeyValue.Name = "lblLicenseKeyValue";
+            txtbxLicenseKey.Name = "txtbxLicenseKey";
+            btnEdit.Name = "btnEdit";
             this.Controls.AddRange(new Control[] { lblTitle, lblVersion, lblVersionValue, lblLicenseType, lblLicenseTypeValue,
                                                    lblLicenseExpiry, lblLicenseExpiryValue, lblLicenseKey, lblLicenseKeyValue,
                                                    lblEnterLicense, txtbxLicenseKey, btnEdit });
