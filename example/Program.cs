@@ -17,7 +17,7 @@ namespace Example
 {
     public static class Program
     {
-        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value (a button: clicked)]... [--file PATH]... [ACTION [TARGET...]]</summary>
+        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value (a button: clicked; tabs: index)]... [--file PATH]... [ACTION [TARGET...]]</summary>
         [MTAThread]
         public static int Main(string[] args)
         {
@@ -108,6 +108,7 @@ namespace Example
                         if (control is CheckBox) ((CheckBox)control).Checked = bool.Parse(setting.Value);
                         else if (control is RadioButton) ((RadioButton)control).Checked = bool.Parse(setting.Value);
                         else if (control is Button) ((Button)control).PerformClick();
+                        else if (control is TabControl) ((TabControl)control).SelectedIndex = int.Parse(setting.Value);
                         else control.Text = setting.Value;
                     }
                 }

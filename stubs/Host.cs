@@ -267,6 +267,7 @@ namespace Obvilix.Console.SDK
         public DialogResult ShowDialog(Form form)
         {
             m_host.Output.WriteLine("DIALOG {0} \"{1}\"", form.GetType().Name, form.Text);
+            form.Shown += (sender, args) => EnableChildForms(form);
             if (DialogHandler == null)
             {
                 return form.ShowDialog();
@@ -280,6 +281,22 @@ namespace Obvilix.Console.SDK
             };
             form.ShowDialog();
             return result;
+        }
+
+        /// <summary>
+        /// Mono's modal loop disables every open form but the dialog, the forms a dialog holds as pages (TopLevel false)
+        /// too; Windows leaves those enabled, as they are no top-level windows.
+        /// </summary>
+        private static void EnableChildForms(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is Form && !((Form)control).TopLevel)
+                {
+                    control.Enabled = true;
+                }
+                EnableChildForms(control);
+            }
         }
 
         public DialogResult ShowCommonDialog(CommonDialog dialog)

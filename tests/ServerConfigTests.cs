@@ -140,6 +140,7 @@ namespace Tests
                         results.Add(result.Text);
                         return DialogResult.Cancel;
                     }
+                    Find<TabControl>(form, "tcConfigureAntiVirus").SelectedIndex = 1;
                     Find<CheckBox>(form, "chkbxUseProxy").Checked = true;
                     Find<TextBox>(form, "txtbxAddress").Text = "127.0.0.1";
                     foreach (int port in new[] { proxy.Port, wrongPort })
