@@ -17,7 +17,7 @@ namespace Example
 {
     public static class Program
     {
-        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value (a button: clicked; tabs: index)]... [--file PATH]... [ACTION [TARGET...]]</summary>
+        /// <summary>Example.exe [--data DIR] [--accept] [--set Control=Value (a button: clicked; tabs: index)]... [--file PATH]... [--proxy PORT (an HTTP proxy on 127.0.0.1)] [ACTION [TARGET...]]</summary>
         [MTAThread]
         public static int Main(string[] args)
         {
@@ -26,12 +26,14 @@ namespace Example
             Dictionary<string, string> settings = new Dictionary<string, string>();
             List<string> files = new List<string>();
             List<string> words = new List<string>();
+            ProxyServer proxy = null;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--data") dataDir = args[++i];
                 else if (args[i] == "--accept") bAccept = true;
                 else if (args[i] == "--set") { string[] pair = args[++i].Split(new[] { '=' }, 2); settings[pair[0]] = pair[1]; }
                 else if (args[i] == "--file") files.Add(args[++i]);
+                else if (args[i] == "--proxy") proxy = new ProxyServer(int.Parse(args[++i]));
                 else words.Add(args[i]);
             }
 
@@ -44,6 +46,7 @@ namespace Example
             if (words.Count == 0)
             {
                 session.PrintActions();
+                System.Console.WriteLine("  {0,-40} {1}", Session.ServerPropertiesAction, "(console) server properties");
                 session.PrintStatus(null);
             }
             else
@@ -51,6 +54,10 @@ namespace Example
                 session.Perform(words[0], words.Skip(1).ToList());
             }
             session.Shutdown();
+            if (proxy != null)
+            {
+                proxy.Stop();
+            }
             Environment.Exit(0);
             return 0;
         }
@@ -179,6 +186,10 @@ namespace Example
             {
                 Plugin.HandleWorkstationAction(action, new TaskWorkstations(workstations), ETaskTense.Present);
             }
+            else if (actionName == ServerPropertiesAction)
+            {
+                ShowServerProperties();
+            }
             else if (actionName == AntiVirusConstants.antiVirusReport_ExportReport.Name)
             {
                 Plugin.HandleReportAction(actionId, Console.CurrentReports.First(r => r.DisplayName == targets[0]));
@@ -194,6 +205,26 @@ namespace Example
             Host.Tasks.WaitForAll(TimeSpan.FromMinutes(5));
             Server.DeliverEvents();
             PrintStatus(before);
+        }
+
+        /// <summary>The console's own action on the server node: its properties, holding the plug-in's property pages.</summary>
+        public const string ServerPropertiesAction = "serverProperties";
+
+        /// <summary>Shows the server's properties dialog, one tab per property page of the plug-in.</summary>
+        public void ShowServerProperties()
+        {
+            using (Form form = new Form { Text = Console.CoreServerNodeName + " properties", Size = new System.Drawing.Size(460, 340) })
+            {
+                TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+                foreach (CorePropertyPage page in Plugin.GetPropertyPages())
+                {
+                    TabPage tab = new TabPage(page.Text);
+                    tab.Controls.Add(page);
+                    tabs.TabPages.Add(tab);
+                }
+                form.Controls.Add(tabs);
+                Console.ShowDialog(form);
+            }
         }
 
         public void Shutdown()

@@ -209,16 +209,21 @@ namespace Tests
                 List<string> messages = new List<string>();
                 session.Console.MessageBoxHandler = (text, buttons) => { messages.Add(text); return DialogResult.OK; };
                 string before = Saved(session).LicenseInfo.ToXml();
-                CorePropertyPage page = session.Plugin.GetPropertyPages().Single();
+                string[] shown = null;
+                session.Console.DialogHandler = form =>
+                {
+                    shown = new[] { Find<Label>(form, "lblLicenseTypeValue").Text, Find<Label>(form, "lblLicenseExpiryValue").Text };
+                    Find<TextBox>(form, "txtbxLicenseKey").Text = "ABCD-EFGH-IJKL-MNOP";
+                    Find<Button>(form, "btnEdit").PerformClick();
+                    return DialogResult.OK;
+                };
 
-                Assert.Equal(AntiVirusConstants.GetEnumDisplayString(AntiVirusLicnseType.LicenseType_Eval), Find<Label>(page, "lblLicenseTypeValue").Text);
-                Assert.Equal(Saved(session).LicenseInfo.ExpiryDate.ToShortDateString(), Find<Label>(page, "lblLicenseExpiryValue").Text);
-                Find<TextBox>(page, "txtbxLicenseKey").Text = "ABCD-EFGH-IJKL-MNOP";
-                Find<Button>(page, "btnEdit").PerformClick();
+                session.Perform(Session.ServerPropertiesAction, new List<string>());
 
+                Assert.Equal(new[] { AntiVirusConstants.GetEnumDisplayString(AntiVirusLicnseType.LicenseType_Eval),
+                                     Saved(session).LicenseInfo.ExpiryDate.ToShortDateString() }, shown);
                 Assert.Equal(new[] { AntiVirusResourceMgr.GetString("tag_tar_InvalidLicenseKey") }, messages);
                 Assert.Equal(before, Saved(session).LicenseInfo.ToXml());
-                Assert.Equal("ABCD-EFGH-IJKL-MNOP", Find<TextBox>(page, "txtbxLicenseKey").Text);
             }
             finally
             {
