@@ -85,6 +85,12 @@ namespace Obvilix.Console.SDK
     public class DefinitionRelay
     {
         private const string DateFormat = "MM/dd/yyyy h:mm:ss tt";
+
+        /// <summary>The plug-in's VirusDefServerStatus (src/AntiVirus/Code/Common.cs): AntiVirusUpdateEngine_Success.</summary>
+        public const int StatusSuccess = 4;
+
+        /// <summary>The plug-in's VirusDefServerStatus: AntiVirusUpdateEngine_LicExpired.</summary>
+        public const int StatusLicenceExpired = 6;
         private readonly HttpListener m_listener = new HttpListener();
 
         public DefinitionRelay(int port, int packageVersion, DateTime releaseDate)
@@ -97,7 +103,7 @@ namespace Obvilix.Console.SDK
             LastUpdateCheckTime = releaseDate;
             UpdateInterval = 24;
             AutoUpdate = true;
-            DownLoadStatus = 4;
+            DownLoadStatus = StatusSuccess;
         }
 
         public int PackageVersion { get; set; }
@@ -109,7 +115,7 @@ namespace Obvilix.Console.SDK
         public bool LicenceExpired { get; private set; }
         public bool ForceUpdateNow { get; private set; }
 
-        /// <summary>The relay's download state (the plug-in's VirusDefServerStatus: 4 success, 6 licence expired).</summary>
+        /// <summary>The relay's download state, a VirusDefServerStatus number (StatusSuccess, StatusLicenceExpired).</summary>
         public int DownLoadStatus { get; private set; }
 
         private void Serve()
@@ -156,7 +162,7 @@ namespace Obvilix.Console.SDK
                     if (ForceUpdateNow)
                     {
                         LastUpdateCheckTime = DateTime.Now;
-                        DownLoadStatus = LicenceExpired ? 6 : 4;
+                        DownLoadStatus = LicenceExpired ? StatusLicenceExpired : StatusSuccess;
                         ForceUpdateNow = false;
                     }
                 }
