@@ -102,16 +102,24 @@ namespace Tests
             try
             {
                 DateTime before = session.Relay.LastUpdateCheckTime;
+                bool disabledWhileUpdating = false;
+                string lastUpdate = null;
                 session.Console.DialogHandler = form =>
                 {
-                    Find<Button>(form, "btnUpdateNow").PerformClick();
+                    Button updateNow = Find<Button>(form, "btnUpdateNow");
+                    updateNow.PerformClick();
+                    disabledWhileUpdating = !updateNow.Enabled;
+                    // The tab asks the relay again every 10 s until the update is over, then offers Update Now again.
+                    WaitFor(() => updateNow.Enabled);
+                    lastUpdate = Find<Label>(form, "lblLastUpdateDateValue").Text;
                     return DialogResult.Cancel;
                 };
 
                 session.Perform("antiVirusConfigure", new List<string>());
 
-                WaitFor(() => session.Relay.LastUpdateCheckTime != before);
+                Assert.True(disabledWhileUpdating);
                 Assert.True(session.Relay.LastUpdateCheckTime > before);
+                Assert.Equal(session.Relay.LastUpdateCheckTime.ToString(), lastUpdate);
             }
             finally
             {
