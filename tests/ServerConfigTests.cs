@@ -30,6 +30,17 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Shuts the session down and finalizes its closed dialogs now: Mono's finalizer thread otherwise takes them out
+        /// of Application.OpenForms while a later test's ShowDialog walks that list.
+        /// </summary>
+        private static void Finish(Session session)
+        {
+            session.Shutdown();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
         private static AntiVirusServerConfiguration Saved(Session session)
         {
             return (AntiVirusServerConfiguration)session.Plugin.ServerConfiguration;
@@ -63,7 +74,7 @@ namespace Tests
             }
             finally
             {
-                session.Shutdown();
+                Finish(session);
             }
         }
 
@@ -91,7 +102,7 @@ namespace Tests
             }
             finally
             {
-                session.Shutdown();
+                Finish(session);
             }
         }
 
@@ -123,7 +134,7 @@ namespace Tests
             }
             finally
             {
-                session.Shutdown();
+                Finish(session);
             }
         }
 
@@ -169,7 +180,7 @@ namespace Tests
             finally
             {
                 proxy.Stop();
-                session.Shutdown();
+                Finish(session);
             }
         }
 
@@ -204,7 +215,7 @@ namespace Tests
             }
             finally
             {
-                session.Shutdown();
+                Finish(session);
             }
         }
 
@@ -235,7 +246,7 @@ namespace Tests
             }
             finally
             {
-                session.Shutdown();
+                Finish(session);
             }
         }
     }
