@@ -39,24 +39,37 @@ namespace Obvilix.Console.SDK
                 {
                     client = m_listener.AcceptTcpClient();
                 }
-                catch (SocketException)
+                catch (Exception)
                 {
+                    // Stopped: SocketException, or ObjectDisposed/InvalidOperation.
                     return;
                 }
-                using (client)
-                using (NetworkStream stream = client.GetStream())
+                try
                 {
-                    StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-                    string requestLine = reader.ReadLine() ?? "";
-                    for (string line = reader.ReadLine(); !string.IsNullOrEmpty(line); line = reader.ReadLine())
-                    {
-                    }
-                    string[] parts = requestLine.Split(' ');
-                    byte[] body = Encoding.UTF8.GetBytes(Answer(parts.Length > 1 ? parts[1] : "/"));
-                    byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
-                    stream.Write(head, 0, head.Length);
-                    stream.Write(body, 0, body.Length);
+                    Reply(client);
                 }
+                catch (Exception)
+                {
+                    // The caller went away: an unhandled exception here would end the host.
+                }
+            }
+        }
+
+        private void Reply(TcpClient client)
+        {
+            using (client)
+            using (NetworkStream stream = client.GetStream())
+            {
+                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                string requestLine = reader.ReadLine() ?? "";
+                for (string line = reader.ReadLine(); !string.IsNullOrEmpty(line); line = reader.ReadLine())
+                {
+                }
+                string[] parts = requestLine.Split(' ');
+                byte[] body = Encoding.UTF8.GetBytes(Answer(parts.Length > 1 ? parts[1] : "/"));
+                byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
+                stream.Write(head, 0, head.Length);
+                stream.Write(body, 0, body.Length);
             }
         }
 
@@ -127,16 +140,24 @@ namespace Obvilix.Console.SDK
                 {
                     context = m_listener.GetContext();
                 }
-                catch (HttpListenerException)
+                catch (Exception)
                 {
+                    // Stopped (HttpListenerException, or ObjectDisposed/InvalidOperation when Stop comes between the checks).
                     return;
                 }
-                System.Console.WriteLine("RELAY {0}", context.Request.RawUrl);
-                byte[] body = Encoding.UTF8.GetBytes(Answer(context.Request.RawUrl));
-                context.Response.ContentType = "text/xml";
-                context.Response.ContentLength64 = body.Length;
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
+                try
+                {
+                    System.Console.WriteLine("RELAY {0}", context.Request.RawUrl);
+                    byte[] body = Encoding.UTF8.GetBytes(Answer(context.Request.RawUrl));
+                    context.Response.ContentType = "text/xml";
+                    context.Response.ContentLength64 = body.Length;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                    // The caller went away or the relay stopped while answering: an unhandled exception here would end the host.
+                }
             }
         }
 
