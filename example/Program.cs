@@ -17,7 +17,7 @@ namespace Example
 {
     public static class Program
     {
-        /// <summary>Example.exe [--data DIR] [--accept] [--wait SECONDS] [--set Control=Value|Button=click]... [--file PATH]... [ACTION [TARGET...] [--then ACTION [TARGET...]]...]</summary>
+        /// <summary>Example.exe [--data DIR] [--accept] [--wait SECONDS] [--set Control=Value (a button: click; a tree: node; tabs: index)]... [--file PATH]... [--proxy PORT] [ACTION [TARGET...] [--then ACTION [TARGET...]]...]</summary>
         [MTAThread]
         public static int Main(string[] args)
         {
@@ -27,6 +27,7 @@ namespace Example
             Dictionary<string, string> settings = new Dictionary<string, string>();
             List<string> files = new List<string>();
             List<string> words = new List<string>();
+            ProxyServer proxy = null;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--data") dataDir = args[++i];
@@ -35,6 +36,7 @@ namespace Example
                 else if (args[i] == "--set") { string[] pair = args[++i].Split(new[] { '=' }, 2); settings[pair[0]] = pair[1]; }
                 else if (args[i] == "--file") files.Add(args[++i]);
                 else if (args[i] == "--then") words.Add(args[i]);
+                else if (args[i] == "--proxy") proxy = new ProxyServer(int.Parse(args[++i]));
                 else words.Add(args[i]);
             }
 
@@ -48,6 +50,7 @@ namespace Example
             if (words.Count == 0)
             {
                 session.PrintActions();
+                System.Console.WriteLine("  {0,-40} {1}", Session.ServerPropertiesAction, "(console) server properties");
                 session.PrintOfferedActions();
                 session.PrintStatus(null);
             }
@@ -75,6 +78,10 @@ namespace Example
                 }
             }
             session.Shutdown();
+            if (proxy != null)
+            {
+                proxy.Stop();
+            }
             Environment.Exit(0);
             return 0;
         }
@@ -134,7 +141,8 @@ namespace Example
                     {
                         if (control is CheckBox) ((CheckBox)control).Checked = bool.Parse(setting.Value);
                         else if (control is RadioButton) ((RadioButton)control).Checked = bool.Parse(setting.Value);
-                        else if (control is Button && setting.Value == "click") ((Button)control).PerformClick();
+                        else if (control is Button) ((Button)control).PerformClick();
+                        else if (control is TabControl) ((TabControl)control).SelectedIndex = int.Parse(setting.Value);
                         else if (control is TreeView) ((TreeView)control).SelectedNode = ((TreeView)control).Nodes.Find(setting.Value, true)[0];
                         else control.Text = setting.Value;
                     }
@@ -238,6 +246,10 @@ namespace Example
                     ActionAttributes.None, new ActionBehaviour(), new List<ConsoleNode>(), ReportAttributes.None, "", new List<Privilege>()),
                     new TaskWorkstations(workstations), ETaskTense.Present);
             }
+            else if (actionName == ServerPropertiesAction)
+            {
+                ShowServerProperties();
+            }
             else if (actionName == AntiVirusConstants.antiVirusReport_ExportReport.Name)
             {
                 Plugin.HandleReportAction(actionId, Console.CurrentReports.First(r => r.DisplayName == targets[0]));
@@ -258,6 +270,26 @@ namespace Example
             }
             Server.DeliverEvents();
             PrintStatus(before);
+        }
+
+        /// <summary>The console's own action on the server node: its properties, holding the plug-in's property pages.</summary>
+        public const string ServerPropertiesAction = "serverProperties";
+
+        /// <summary>Shows the server's properties dialog, one tab per property page of the plug-in.</summary>
+        public void ShowServerProperties()
+        {
+            using (Form form = new Form { Text = Console.CoreServerNodeName + " properties", Size = new System.Drawing.Size(460, 340) })
+            {
+                TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+                foreach (CorePropertyPage page in Plugin.GetPropertyPages())
+                {
+                    TabPage tab = new TabPage(page.Text);
+                    tab.Controls.Add(page);
+                    tabs.TabPages.Add(tab);
+                }
+                form.Controls.Add(tabs);
+                Console.ShowDialog(form);
+            }
         }
 
         public void Shutdown()

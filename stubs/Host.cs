@@ -253,9 +253,15 @@ namespace Obvilix.Console.SDK
         /// <summary>Saves the configuration; the server's plug-in receives a server configuration as the host hands it on.</summary>
         public void SaveConfiguration(LockId lockId, XmlSerializerComparable configuration)
         {
+            ServerVelmetoConfiguration previous = configuration is ServerVelmetoConfiguration
+                ? (ServerVelmetoConfiguration)m_host.Load(((ServerVelmetoConfiguration)configuration).Product, configuration.GetType()) : null;
             m_host.Save(configuration);
             if (configuration is ServerVelmetoConfiguration && m_host.Velmeto != null)
             {
+                if (previous != null)
+                {
+                    m_host.Velmeto.KeepServerConfiguration(previous);
+                }
                 m_host.Velmeto.ServerConfiguration = (ServerVelmetoConfiguration)m_host.Load(((ServerVelmetoConfiguration)configuration).Product, configuration.GetType());
             }
         }
@@ -263,6 +269,7 @@ namespace Obvilix.Console.SDK
         public DialogResult ShowDialog(Form form)
         {
             m_host.Output.WriteLine("DIALOG {0} \"{1}\"", form.GetType().Name, form.Text);
+            form.Shown += (sender, args) => EnableChildForms(form);
             if (DialogHandler == null)
             {
                 return form.ShowDialog();
@@ -287,6 +294,22 @@ namespace Obvilix.Console.SDK
             form.VisibleChanged += visible;
             form.ShowDialog();
             return result;
+        }
+
+        /// <summary>
+        /// Mono's modal loop disables every open form but the dialog, the forms a dialog holds as pages (TopLevel false)
+        /// too; Windows leaves those enabled, as they are no top-level windows.
+        /// </summary>
+        private static void EnableChildForms(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is Form && !((Form)control).TopLevel)
+                {
+                    control.Enabled = true;
+                }
+                EnableChildForms(control);
+            }
         }
 
         public DialogResult ShowCommonDialog(CommonDialog dialog)
@@ -696,6 +719,7 @@ namespace Obvilix.Console.SDK
         {
             lock (m_locks)
             {
+                group = group ?? m_productNode;
                 return m_locks.ContainsKey(group) ? null : (m_locks[group] = new LockId());
             }
         }
@@ -704,9 +728,12 @@ namespace Obvilix.Console.SDK
         {
             lock (m_locks)
             {
-                m_locks.Remove(group);
+                m_locks.Remove(group ?? m_productNode);
             }
         }
+
+        /// <summary>The product's node (no group: the plug-in locks it with a null group id, as for Configure).</summary>
+        private readonly GroupId m_productNode = new GroupId();
 
         public void SubscribeGroupEvents(EWorkstationGroupsEvents events, EventHandler<GroupEventArgs> handler)
         {

@@ -39,24 +39,37 @@ namespace Obvilix.Console.SDK
                 {
                     client = m_listener.AcceptTcpClient();
                 }
-                catch (SocketException)
+                catch (Exception)
                 {
+                    // Stopped: SocketException, or ObjectDisposed/InvalidOperation.
                     return;
                 }
-                using (client)
-                using (NetworkStream stream = client.GetStream())
+                try
                 {
-                    StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-                    string requestLine = reader.ReadLine() ?? "";
-                    for (string line = reader.ReadLine(); !string.IsNullOrEmpty(line); line = reader.ReadLine())
-                    {
-                    }
-                    string[] parts = requestLine.Split(' ');
-                    byte[] body = Encoding.UTF8.GetBytes(Answer(parts.Length > 1 ? parts[1] : "/"));
-                    byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
-                    stream.Write(head, 0, head.Length);
-                    stream.Write(body, 0, body.Length);
+                    Reply(client);
                 }
+                catch (Exception)
+                {
+                    // The caller went away: an unhandled exception here would end the host.
+                }
+            }
+        }
+
+        private void Reply(TcpClient client)
+        {
+            using (client)
+            using (NetworkStream stream = client.GetStream())
+            {
+                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                string requestLine = reader.ReadLine() ?? "";
+                for (string line = reader.ReadLine(); !string.IsNullOrEmpty(line); line = reader.ReadLine())
+                {
+                }
+                string[] parts = requestLine.Split(' ');
+                byte[] body = Encoding.UTF8.GetBytes(Answer(parts.Length > 1 ? parts[1] : "/"));
+                byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
+                stream.Write(head, 0, head.Length);
+                stream.Write(body, 0, body.Length);
             }
         }
 
@@ -76,6 +89,7 @@ namespace Obvilix.Console.SDK
         protected override string Answer(string target)
         {
             Requests++;
+            System.Console.WriteLine("PROXY {0}", target);
             return "<html><body>" + WebUtility.HtmlEncode(target) + "</body></html>";
         }
     }
@@ -84,6 +98,12 @@ namespace Obvilix.Console.SDK
     public class DefinitionRelay
     {
         private const string DateFormat = "MM/dd/yyyy h:mm:ss tt";
+
+        /// <summary>The plug-in's VirusDefServerStatus (src/AntiVirus/Code/Common.cs): AntiVirusUpdateEngine_Success.</summary>
+        public const int StatusSuccess = 4;
+
+        /// <summary>The plug-in's VirusDefServerStatus: AntiVirusUpdateEngine_LicExpired.</summary>
+        public const int StatusLicenceExpired = 6;
         private readonly HttpListener m_listener = new HttpListener();
 
         public DefinitionRelay(int port, int packageVersion, DateTime releaseDate)
@@ -96,7 +116,7 @@ namespace Obvilix.Console.SDK
             LastUpdateCheckTime = releaseDate;
             UpdateInterval = 24;
             AutoUpdate = true;
-            DownLoadStatus = 4;
+            DownLoadStatus = StatusSuccess;
         }
 
         public int PackageVersion { get; set; }
@@ -108,7 +128,7 @@ namespace Obvilix.Console.SDK
         public bool LicenceExpired { get; private set; }
         public bool ForceUpdateNow { get; private set; }
 
-        /// <summary>The relay's download state (the plug-in's VirusDefServerStatus: 4 success, 6 licence expired).</summary>
+        /// <summary>The relay's download state, a VirusDefServerStatus number (StatusSuccess, StatusLicenceExpired).</summary>
         public int DownLoadStatus { get; private set; }
 
         private void Serve()
@@ -120,15 +140,24 @@ namespace Obvilix.Console.SDK
                 {
                     context = m_listener.GetContext();
                 }
-                catch (HttpListenerException)
+                catch (Exception)
                 {
+                    // Stopped (HttpListenerException, or ObjectDisposed/InvalidOperation when Stop comes between the checks).
                     return;
                 }
-                byte[] body = Encoding.UTF8.GetBytes(Answer(context.Request.RawUrl));
-                context.Response.ContentType = "text/xml";
-                context.Response.ContentLength64 = body.Length;
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
+                try
+                {
+                    System.Console.WriteLine("RELAY {0}", context.Request.RawUrl);
+                    byte[] body = Encoding.UTF8.GetBytes(Answer(context.Request.RawUrl));
+                    context.Response.ContentType = "text/xml";
+                    context.Response.ContentLength64 = body.Length;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                    // The caller went away or the relay stopped while answering: an unhandled exception here would end the host.
+                }
             }
         }
 
@@ -154,7 +183,7 @@ namespace Obvilix.Console.SDK
                     if (ForceUpdateNow)
                     {
                         LastUpdateCheckTime = DateTime.Now;
-                        DownLoadStatus = LicenceExpired ? 6 : 4;
+                        DownLoadStatus = LicenceExpired ? StatusLicenceExpired : StatusSuccess;
                         ForceUpdateNow = false;
                     }
                 }
