@@ -177,6 +177,13 @@ namespace Example
             {
                 Plugin.HandleWorkstationAction(action, new TaskWorkstations(workstations), ETaskTense.Present);
             }
+            else if (workstations.Count > 0)
+            {
+                // An id the plug-in offers no ActionInfo for (the custom scan): the console hands it over the same way.
+                Plugin.HandleWorkstationAction(new ActionInfo(Plugin.ProductInfo.ProductId, actionId, actionName, "", ActionMenu.MENU_ACTION,
+                    ActionAttributes.None, new ActionBehaviour(), new List<ConsoleNode>(), ReportAttributes.None, "", new List<Privilege>()),
+                    new TaskWorkstations(workstations), ETaskTense.Present);
+            }
             else if (actionName == AntiVirusConstants.antiVirusReport_ExportReport.Name)
             {
                 Plugin.HandleReportAction(actionId, Console.CurrentReports.First(r => r.DisplayName == targets[0]));
