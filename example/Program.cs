@@ -86,6 +86,39 @@ namespace Example
             Plugin.Initialize(CultureInfo.CurrentUICulture, Agents);
             Plugin.Initialize(Server);
             Plugin.Initialize(Console);
+            MirrorSavedImages();
+        }
+
+        /// <summary>
+        /// Under Mono, Bitmap.Save (libgdiplus) writes the plug-in's images under the name with its backslashes kept, while
+        /// Image.FromFile first checks the mapped path (MONO_IOMAP) and only then loads the kept name: give each such image
+        /// its mapped copy, as the images a Windows host keeps in its data folder.
+        /// </summary>
+        private static void MirrorSavedImages()
+        {
+            string common = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+            string parent = Path.GetDirectoryName(common);
+            if (Path.DirectorySeparatorChar == '\\' || parent == null || !Directory.Exists(parent))
+            {
+                return;
+            }
+            foreach (string file in Directory.GetFiles(parent).Where(f => f.StartsWith(common + "\\", StringComparison.Ordinal)))
+            {
+                try
+                {
+                    string mapped = file.Replace('\\', '/');
+                    Directory.CreateDirectory(Path.GetDirectoryName(mapped));
+                    using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(file))
+                    using (FileStream copy = File.Create(mapped))
+                    {
+                        image.Save(copy, image.RawFormat);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    System.Console.WriteLine("IMAGE {0}: {1}", file, ex.Message);
+                }
+            }
         }
 
         public CoreHost Host { get; private set; }
