@@ -42,13 +42,13 @@ namespace Tests
             return Find<Button>(form, b => b.Text == AntiVirusResourceMgr.GetString(resourceKey));
         }
 
-        /// <summary>Closes the next window of type T that opens (the detail windows are shown modally by the dialog itself), after handing it to inspect.</summary>
-        private static void CloseWhenShown<T>(Action<T> inspect) where T : Form
+        /// <summary>Closes the next window the dialog opens over itself (its detail windows are shown modally by the dialog), after handing it to inspect.</summary>
+        private static void CloseWhenShown(Form dialog, Action<Form> inspect)
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, args) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f != dialog);
                 if (form != null)
                 {
                     timer.Stop();
@@ -58,6 +58,22 @@ namespace Tests
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>The texts a window shows: its controls' texts and its grids' cells.</summary>
+        private static string Texts(Control parent)
+        {
+            string text = parent.Text;
+            DataGridView grid = parent as DataGridView;
+            if (grid != null)
+            {
+                text += string.Join(" ", grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => Convert.ToString(c.Value)));
+            }
+            foreach (Control control in parent.Controls)
+            {
+                text += "\n" + Texts(control);
+            }
+            return text;
         }
 
         [Fact]
@@ -93,6 +109,49 @@ namespace Tests
                 Assert.True(scan.Workstations.AllWorkstationsSucceeded);
                 Assert.Contains("<SCANTYPE>2</SCANTYPE>", ((ScanActionParams)scan.TaskActionParams).OptionalParamString);
                 Assert.Contains(@"<FILELIST><PATHNAME>C:\Users</PATHNAME><PATHNAME>C:\Temp</PATHNAME></FILELIST>", ((ScanActionParams)scan.TaskActionParams).OptionalParamString);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void ViewLogsOpensTheDetailWindowOfEachKind()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                List<string> messages = new List<string>();
+                session.Console.MessageBoxHandler = (text, buttons) => { messages.Add(text); return DialogResult.OK; };
+                int iDialogs = 0;
+                session.Console.DialogHandler = form => { iDialogs++; return DialogResult.Cancel; };
+                session.Perform(AntiVirusConstants.antiVirusViewLogs.Name, new List<string> { "WKS-01", "WKS-02" });
+                Assert.Equal(0, iDialogs);
+
+                Dictionary<string, string> details = new Dictionary<string, string>();
+                session.Console.DialogHandler = form =>
+                {
+                    ComboBox kind = Find<ComboBox>(form, c => true);
+                    ListView logs = Find<ListView>(form, l => true);
+                    Button detailsButton = Button(form, "tag_ViewLogs_btnDetails");
+                    PumpUntil(() => kind.Enabled);
+                    for (int i = 0; i < 3; i++)
+                    {
+                        kind.SelectedIndex = i;
+                        Assert.Single(logs.Items);
+                        logs.Items[0].Selected = true;
+                        CloseWhenShown(form, detail => details[detail.GetType().Name] = Texts(detail));
+                        detailsButton.PerformClick();
+                    }
+                    return DialogResult.Cancel;
+                };
+                session.Perform(AntiVirusConstants.antiVirusViewLogs.Name, new List<string> { "WKS-01" });
+
+                Assert.Empty(messages);
+                Assert.Contains("Trojan.Agent", details["ScanEventDetailDlg"]);
+                Assert.Contains("Service stopped for shutdown", details["SystemEventDetailDlg"]);
+                Assert.Contains("invoice.zip", details["EmailEventDetailsDlg"]);
             }
             finally
             {

@@ -37,7 +37,7 @@ namespace Obvilix.Console.MMC.AntiVirus
             ViewLogActionResult viewLogActionResult = new ViewLogActionResult(AntiVirusActionFailureCode.no_failure);
             viewLogActionResult.WorkstationAntiVirusLogInfo.WksId = actionThreadProcInfo.WorkstationId;
 
-            TaskActionResult failureResult = GetWksLogs(actionThreadProcInfo, viewLogActionResult, ANTIVIRUS_LOGS);
+            TaskActionResult failureResult = GetWksLogs(actionThreadProcInfo, viewLogActionResult, ANTIVIRUS_LOGS) ?? GetWksLogs(actionThreadProcInfo, viewLogActionResult, SYSTEM_LOGS);
             actionThreadProcInfo.Done(failureResult ?? viewLogActionResult);
         }
 
