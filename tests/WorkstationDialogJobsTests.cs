@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Example;
 using Obvilix.Console.MMC.AntiVirus;
 using Obvilix.Console.SDK;
@@ -152,6 +153,85 @@ namespace Tests
                 Assert.Contains("Trojan.Agent", details["ScanEventDetailDlg"]);
                 Assert.Contains("Service stopped for shutdown", details["SystemEventDetailDlg"]);
                 Assert.Contains("invoice.zip", details["EmailEventDetailsDlg"]);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        /// <summary>Selects the one row of the grid whose cells hold the text.</summary>
+        private static void SelectRow(DataGridView grid, string text)
+        {
+            grid.ClearSelection();
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == text));
+            grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            row.Selected = true;
+        }
+
+        [Fact(Skip = "ViewQuarantineDlg rebinds its grid from the task thread; Mono's DataGridView then loses its columns")]
+        public void ViewQuarantineShowsDetailsDeletesOneItemAndRestoresAnother()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                session.Console.MessageBoxHandler = (text, buttons) => DialogResult.OK;
+                string strDetails = null;
+                session.Console.DialogHandler = form =>
+                {
+                    DataGridView grid = Find<DataGridView>(form, g => true);
+                    PumpUntil(() => grid.Enabled && grid.Rows.Count == 3);
+                    SelectRow(grid, "Trojan.Agent");
+                    CloseWhenShown(form, detail => strDetails = Texts(detail));
+                    Button(form, "tag_ViewQuar_btnDetails").PerformClick();
+                    PumpUntil(() => strDetails != null);
+
+                    SelectRow(grid, "Dialer.Cost");
+                    Button(form, "tag_ViewQuar_btnDelete").PerformClick();
+                    PumpUntil(() => grid.Enabled && grid.Rows.Count == 2);
+                    SelectRow(grid, "Adware.Popup");
+                    Button(form, "tag_ViewQuar_btnRestore").PerformClick();
+                    PumpUntil(() => grid.Enabled && grid.Rows.Count == 1);
+                    return DialogResult.Cancel;
+                };
+                session.Perform(AntiVirusConstants.antiVirusViewQuarantine.Name, new List<string> { "WKS-01", "WKS-02" });
+
+                Assert.Contains(@"C:\Temp\bad.exe", strDetails);
+                Assert.Empty(session.Agents["WKS-02"].Quarantine);
+                Assert.Equal(new[] { "Trojan.Agent" }, session.Agents["WKS-01"].Quarantine.Select(q => (string)q.Attribute("TNAME")));
+                Assert.Contains(session.Agents["WKS-01"].Files.Descendants("File"), f => (string)f.Attribute("Name") == "popup.dll");
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void ViewScanHistorySortsByDateAndShowsAScansDetails()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                session.Agents["WKS-02"].Logs.Add(XElement.Parse(@"<ScanEvent Version='1.0.0.0' ScanType='Deep' RunType='Manual' ThreatDefinitionVersion='7.0' ScanAborted='0'>
+                    <ScannerResults><DateTimeStamp ScanStart='12/20/2025 8:00:00 AM' ScanEnd='12/20/2025 8:30:00 AM' /><NumThreats Found='0' /></ScannerResults></ScanEvent>"));
+                List<DateTime> starts = new List<DateTime>();
+                string strDetails = null;
+                session.Console.DialogHandler = form =>
+                {
+                    DataGridView grid = Find<DataGridView>(form, g => true);
+                    PumpUntil(() => grid.Rows.Count == 3);
+                    starts.AddRange(grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDateTime(r.Cells[1].Value)));
+                    SelectRow(grid, "Quick");
+                    CloseWhenShown(form, detail => strDetails = Texts(detail));
+                    Button(form, "tag_BtnDetails").PerformClick();
+                    PumpUntil(() => strDetails != null);
+                    return DialogResult.Cancel;
+                };
+                session.Perform(AntiVirusConstants.antiVirusViewScanHistory.Name, new List<string> { "WKS-01", "WKS-02" });
+
+                Assert.Equal(new[] { new DateTime(2026, 12, 1, 10, 0, 0), new DateTime(2026, 10, 1, 10, 0, 0), new DateTime(2025, 12, 20, 8, 0, 0) }, starts);
+                Assert.Contains("Trojan.Agent", strDetails);
             }
             finally
             {

@@ -55,7 +55,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                 dgvScanHistory.Columns.Clear();
                 DataTable dt = new DataTable();
                 dt.Columns.Add("index");
-                dt.Columns.Add(AntiVirusResourceMgr.GetString("tag_StartDtTime"));
+                dt.Columns.Add(AntiVirusResourceMgr.GetString("tag_StartDtTime"), typeof(DateTime));
                 dt.Columns.Add(AntiVirusResourceMgr.GetString("tag_DurationMin"));
                 dt.Columns.Add(AntiVirusResourceMgr.GetString("tag_ColScanType"));
                 dt.Columns.Add(AntiVirusResourceMgr.GetString("tag_WksName"));
