@@ -445,6 +445,7 @@ namespace Obvilix.Console.SDK
             bool bDone = false;
             Action<TaskActionResult> done = result =>
             {
+                bool bLast;
                 lock (status)
                 {
                     if (bDone)
@@ -453,10 +454,12 @@ namespace Obvilix.Console.SDK
                     }
                     bDone = true;
                     workstation.ActionResult = result;
+                    // Decided under the lock: the last workstation to finish completes the task, once.
+                    bLast = status.Completed;
                 }
                 m_host.Output.WriteLine("RESULT {0} {1}: Succeeded={2} ResultCode={3} FailureMessage={4}", taskParams.ActionId.Name,
                     workstation.WorkstationDisplayName, result.Succeeded, result.ResultCode, result.Succeeded ? "" : result.FailureMessage);
-                if (status.Completed)
+                if (bLast)
                 {
                     Complete(status);
                 }
@@ -494,7 +497,17 @@ namespace Obvilix.Console.SDK
             }
             foreach (ITaskEventSubscriber subscriber in subscribers)
             {
-                subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
+                // A window that subscribed gets the event on its own thread, as the console's windows do.
+                Control window = subscriber as Control;
+                if (window != null && window.IsHandleCreated && !window.IsDisposed && window.InvokeRequired)
+                {
+                    ITaskEventSubscriber target = subscriber;
+                    window.BeginInvoke(new MethodInvoker(() => target.OnTaskEvent(status.Task.Id, status.Task, eventType)));
+                }
+                else
+                {
+                    subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
+                }
             }
             Action<TaskStatus> handler = TaskCompleted;
             if (handler != null)
