@@ -497,17 +497,7 @@ namespace Obvilix.Console.SDK
             }
             foreach (ITaskEventSubscriber subscriber in subscribers)
             {
-                // A window that subscribed gets the event on its own thread, as the console's windows do.
-                Control window = subscriber as Control;
-                if (window != null && window.IsHandleCreated && !window.IsDisposed && window.InvokeRequired)
-                {
-                    ITaskEventSubscriber target = subscriber;
-                    window.BeginInvoke(new MethodInvoker(() => target.OnTaskEvent(status.Task.Id, status.Task, eventType)));
-                }
-                else
-                {
-                    subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
-                }
+                subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
             }
             Action<TaskStatus> handler = TaskCompleted;
             if (handler != null)

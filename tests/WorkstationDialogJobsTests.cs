@@ -169,7 +169,7 @@ namespace Tests
             row.Selected = true;
         }
 
-        [Fact(Skip = "ViewQuarantineDlg rebinds its grid from the task thread; Mono's DataGridView then loses its columns")]
+        [Fact(Skip = "Under Mono, ViewQuarantineDlg disables its grid (UnfreezeDialog(false)) before reading SelectedRows, and the disabled grid reports none: Details and Delete enqueue nothing")]
         public void ViewQuarantineShowsDetailsDeletesOneItemAndRestoresAnother()
         {
             Session session = ExampleStart.Start();
