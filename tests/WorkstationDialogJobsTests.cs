@@ -49,7 +49,7 @@ namespace Tests
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, args) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f != dialog);
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f != dialog && f.GetType().Name.Contains("Detail"));
                 if (form != null)
                 {
                     timer.Stop();
