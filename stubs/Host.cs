@@ -499,6 +499,7 @@ namespace Obvilix.Console.SDK
             bool bDone = false;
             Action<TaskActionResult> done = result =>
             {
+                bool bLast;
                 lock (status)
                 {
                     if (bDone)
@@ -507,10 +508,12 @@ namespace Obvilix.Console.SDK
                     }
                     bDone = true;
                     workstation.ActionResult = result;
+                    // Decided under the lock: the last workstation to finish completes the task, once.
+                    bLast = status.Completed;
                 }
                 m_host.Output.WriteLine("RESULT {0} {1}: Succeeded={2} ResultCode={3} FailureMessage={4}", taskParams.ActionId.Name,
                     workstation.WorkstationDisplayName, result.Succeeded, result.ResultCode, result.Succeeded ? "" : result.FailureMessage);
-                if (status.Completed)
+                if (bLast)
                 {
                     Complete(status);
                 }
