@@ -284,12 +284,15 @@ namespace Obvilix.Console.SDK
                     return;
                 }
                 form.VisibleChanged -= visible;
-                form.BeginInvoke((Action)(() =>
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 1 };
+                timer.Tick += (o, e) =>
                 {
+                    timer.Dispose();
                     result = DialogHandler(form);
                     form.DialogResult = result;
                     form.Close();
-                }));
+                };
+                timer.Start();
             };
             form.VisibleChanged += visible;
             form.ShowDialog();
