@@ -169,7 +169,7 @@ namespace Tests
             row.Selected = true;
         }
 
-        [Fact(Skip = "Under Mono, ViewQuarantineDlg disables its grid (UnfreezeDialog(false)) before reading SelectedRows, and the disabled grid reports none: Details and Delete enqueue nothing")]
+        [Fact(Skip = "Under Mono the quarantine dialog lists the items, but its Details, Delete and Restore do not come back: job 15 does not work here yet")]
         public void ViewQuarantineShowsDetailsDeletesOneItemAndRestoresAnother()
         {
             Session session = ExampleStart.Start();
