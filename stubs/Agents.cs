@@ -632,8 +632,10 @@ namespace Obvilix.Console.SDK
             {
                 return 16;
             }
-            output["ThreatDetailsXML"] = new XElement("QRNDETAILS", new[] { "TNAME", "SOURCE", "DT", "LEVEL", "CATEGORY", "DESCRIPTION", "ADVICE", "FPATH" }
-                .Select(n => new XElement(n, (string)q.Attribute(n) ?? ""))).ToString(SaveOptions.DisableFormatting);
+            // The risk's traces: TYPE 4 is a file's full path.
+            output["ThreatDetailsXML"] = new XElement("QRNDETAILS", new[] { "TNAME", "SOURCE", "DT", "LEVEL", "CATEGORY", "DESCRIPTION", "ADVICE" }
+                .Select(n => new XElement(n, (string)q.Attribute(n) ?? "")),
+                new XElement("TRACES", new XElement("TRACE", new XElement("TYPE", 4), new XElement("INFO", (string)q.Attribute("FPATH"))))).ToString(SaveOptions.DisableFormatting);
             return 1;
         }
 

@@ -564,7 +564,16 @@ namespace Obvilix.Console.SDK
             {
                 foreach (ITaskEventSubscriber subscriber in subscribers)
                 {
-                    subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
+                    // A window shown by the console gets its task events on its own thread, as the console's windows do.
+                    Control window = subscriber as Control;
+                    if (window != null && window.IsHandleCreated && window.Visible && window.InvokeRequired)
+                    {
+                        window.Invoke(new MethodInvoker(() => subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType)));
+                    }
+                    else
+                    {
+                        subscriber.OnTaskEvent(status.Task.Id, status.Task, eventType);
+                    }
                 }
                 Action<TaskStatus> handler = TaskCompleted;
                 if (handler != null)

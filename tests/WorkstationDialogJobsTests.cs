@@ -169,7 +169,7 @@ namespace Tests
             row.Selected = true;
         }
 
-        [Fact(Skip = "Under Mono the quarantine dialog lists the items, but its Details, Delete and Restore do not come back: job 15 does not work here yet")]
+        [Fact]
         public void ViewQuarantineShowsDetailsDeletesOneItemAndRestoresAnother()
         {
             Session session = ExampleStart.Start();
@@ -177,10 +177,13 @@ namespace Tests
             {
                 session.Console.MessageBoxHandler = (text, buttons) => DialogResult.OK;
                 string strDetails = null;
+                bool bDetailsOfSeveral = true;
                 session.Console.DialogHandler = form =>
                 {
                     DataGridView grid = Find<DataGridView>(form, g => true);
                     PumpUntil(() => grid.Enabled && grid.Rows.Count == 3);
+                    Button(form, "tag_ViewQuar_btnSelectAll").PerformClick();
+                    bDetailsOfSeveral = Button(form, "tag_ViewQuar_btnDetails").Enabled;
                     SelectRow(grid, "Trojan.Agent");
                     CloseWhenShown(form, detail => strDetails = Texts(detail));
                     Button(form, "tag_ViewQuar_btnDetails").PerformClick();
@@ -196,6 +199,7 @@ namespace Tests
                 };
                 session.Perform(AntiVirusConstants.antiVirusViewQuarantine.Name, new List<string> { "WKS-01", "WKS-02" });
 
+                Assert.False(bDetailsOfSeveral);
                 Assert.Contains(@"C:\Temp\bad.exe", strDetails);
                 Assert.Empty(session.Agents["WKS-02"].Quarantine);
                 Assert.Equal(new[] { "Trojan.Agent" }, session.Agents["WKS-01"].Quarantine.Select(q => (string)q.Attribute("TNAME")));

@@ -634,7 +634,6 @@ namespace Obvilix.Console.MMC.AntiVirus
             this.btnDetails.TabIndex = 4;
             this.btnDetails.Text = "Risk Details...";
             this.btnDetails.UseVisualStyleBackColor = true;
-            this.btnDetails.Visible = false;
             this.btnDetails.Click += new System.EventHandler(this.btnDetails_Click);
             // 
             // btnSelectAll
