@@ -12,11 +12,10 @@ for test in $(xvfb-run -a dotnet test tests/Tests.csproj --no-build --list-tests
     # A test host that Mono itself brings down or wedges (a native crash or a WinForms hang, not a failed
     # assertion) is started again, twice at most.
     for try in 1 2 3; do
-        timeout 240 xvfb-run -a dotnet test tests/Tests.csproj --no-build --filter "FullyQualifiedName=$test" > "$log" 2>&1
+        timeout -k 10 240 xvfb-run -a dotnet test tests/Tests.csproj --no-build --filter "FullyQualifiedName=$test" > "$log" 2>&1
         result=$?
         [ "$result" = 124 ] || grep -q "Test host process crashed" "$log" || break
         echo "test host crashed or hung under $test (try $try)"
-        pkill -f testhost.net48 || true
     done
     if [ "$result" = 0 ] && grep -q "Skipped!" "$log"; then
         skipped=$((skipped + 1)); echo "skipped $test"
