@@ -56,26 +56,7 @@ namespace Example
             }
             else
             {
-                // "--then" separates actions performed one after the other in the same run.
-                List<string> action = new List<string>();
-                foreach (string word in words.Concat(new[] { "--then" }))
-                {
-                    if (word != "--then")
-                    {
-                        action.Add(word);
-                    }
-                    else if (action.Count > 0)
-                    {
-                        // The next action starts once the agents' scans of this one are over, a second later (reports end on the second).
-                        for (int i = 0; i < 600 && session.Agents.Agents.Any(a => a.ScanRunning); i++)
-                        {
-                            System.Threading.Thread.Sleep(100);
-                        }
-                        System.Threading.Thread.Sleep(1000);
-                        session.Perform(action[0], action.Skip(1).ToList());
-                        action.Clear();
-                    }
-                }
+                session.PerformInTurn(words);
             }
             session.Shutdown();
             if (proxy != null)
@@ -133,7 +114,8 @@ namespace Example
             {
                 return;
             }
-            foreach (string file in Directory.GetFiles(parent).Where(f => f.StartsWith(common + "\\", StringComparison.Ordinal)))
+            string[] images = { ".gif", ".jpg", ".bmp" };
+            foreach (string file in Directory.GetFiles(parent).Where(f => f.StartsWith(common + "\\", StringComparison.Ordinal) && images.Contains(Path.GetExtension(f).ToLowerInvariant())))
             {
                 try
                 {
@@ -177,6 +159,8 @@ namespace Example
                         else if (control is Button) ((Button)control).PerformClick();
                         else if (control is TabControl) ((TabControl)control).SelectedIndex = int.Parse(setting.Value);
                         else if (control is TreeView) ((TreeView)control).SelectedNode = ((TreeView)control).Nodes.Find(setting.Value, true)[0];
+                        else if (control is NumericUpDown) ((NumericUpDown)control).Value = decimal.Parse(setting.Value, CultureInfo.InvariantCulture);
+                        else if (control is DateTimePicker) ((DateTimePicker)control).Value = DateTime.Parse(setting.Value, CultureInfo.InvariantCulture);
                         else control.Text = setting.Value;
                     }
                 }
@@ -184,6 +168,8 @@ namespace Example
                 if (accept != null)
                 {
                     accept.PerformClick();
+                    // A dialog that its own check keeps open (its accept button disabled, or its message shown) is cancelled, as its user does.
+                    return form.DialogResult == DialogResult.None ? DialogResult.Cancel : form.DialogResult;
                 }
                 return form.DialogResult == DialogResult.None ? DialogResult.OK : form.DialogResult;
             };
@@ -259,6 +245,34 @@ namespace Example
             return columns;
         }
 
+        /// <summary>Performs the actions ("--then" separates them) one after the other in the same run.</summary>
+        public void PerformInTurn(IEnumerable<string> words)
+        {
+            List<string> action = new List<string>();
+            foreach (string word in words.Concat(new[] { "--then" }))
+            {
+                if (word != "--then")
+                {
+                    action.Add(word);
+                }
+                else if (action.Count > 0)
+                {
+                    // The next action starts once the agents' scans of this one are over, a second later (reports end on the second);
+                    // an abort is pressed while the scans still run.
+                    if (action[0] != AntiVirusConstants.antiVirusScan_Abort.Name)
+                    {
+                        for (int i = 0; i < 600 && Agents.Agents.Any(a => a.ScanRunning); i++)
+                        {
+                            System.Threading.Thread.Sleep(100);
+                        }
+                        System.Threading.Thread.Sleep(1000);
+                    }
+                    Perform(action[0], action.Skip(1).ToList());
+                    action.Clear();
+                }
+            }
+        }
+
         /// <summary>Performs an action as the console does: on a policy (or the product), on workstations, or as a report.</summary>
         public void Perform(string actionName, List<string> targets)
         {
@@ -282,13 +296,6 @@ namespace Example
             else if (actionName == ServerPropertiesAction)
             {
                 ShowServerProperties();
-            }
-            else if (workstations.Count > 0)
-            {
-                // An id the plug-in offers no ActionInfo for (the custom scan): the console hands it over the same way.
-                Plugin.HandleWorkstationAction(new ActionInfo(Plugin.ProductInfo.ProductId, actionId, actionName, "", ActionMenu.MENU_ACTION,
-                    ActionAttributes.None, new ActionBehaviour(), new List<ConsoleNode>(), ReportAttributes.None, "", new List<Privilege>()),
-                    new TaskWorkstations(workstations), ETaskTense.Present);
             }
             else if (actionName == AntiVirusConstants.antiVirusReport_ExportReport.Name)
             {

@@ -119,6 +119,25 @@ namespace Tests
         }
 
         [Fact]
+        public void TheStartCancelsARenameThatTheDialogsCheckKeepsOpen()
+        {
+            Session session = ExampleStart.Start();
+            try
+            {
+                session.AcceptDialogs(new Dictionary<string, string> { { "txtbxPolicyName", "Sales" } });
+                session.Perform("antiVirusNewPolicy", new List<string>());
+                session.AcceptDialogs(new Dictionary<string, string> { { "txtbxPolicyName", "" } });
+                session.Perform("antiVirusRenamePolicy", new List<string> { "Sales" });
+
+                Assert.Equal(new[] { "Default", "Sales" }, Policies(session).Keys.OrderBy(k => k));
+            }
+            finally
+            {
+                session.Shutdown();
+            }
+        }
+
+        [Fact]
         public void CopyPolicyIntoANewAndAnExistingPolicy()
         {
             Session session = ExampleStart.Start();

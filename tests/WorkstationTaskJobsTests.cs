@@ -73,14 +73,12 @@ namespace Tests
             Session session = ExampleStart.Start();
             try
             {
-                session.Agents.DelayMs = 60000;
-                Assert.True(Perform(session, "antiVirusScan_Deep", "WKS-01", "WKS-02")["WKS-02"].Succeeded);
-                Assert.Equal(1, session.Agents["WKS-02"].ScanType);
+                int iQuarantined = session.Agents["WKS-01"].Quarantine.Count;
+                session.PerformInTurn("antiVirusScan_Deep WKS-01 WKS-02 --then antiVirusScan_Abort WKS-01 WKS-02".Split(' '));
 
-                Dictionary<string, ICoreActionResult> abort = Perform(session, "antiVirusScan_Abort", "WKS-01", "WKS-02");
-                Assert.True(abort["WKS-01"].Succeeded && abort["WKS-02"].Succeeded);
                 Assert.False(session.Agents["WKS-01"].ScanRunning);
                 Assert.Equal("1", (string)session.Agents["WKS-02"].Logs.Last().Attribute("ScanAborted"));
+                Assert.Equal(iQuarantined, session.Agents["WKS-01"].Quarantine.Count);
                 Assert.Equal("Protected", Column(session, "WKS-02", "Status"));
             }
             finally
