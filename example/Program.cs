@@ -114,6 +114,7 @@ namespace Example
             }
             VirusDefServerInfo relay = ((AntiVirusServerConfiguration)Plugin.ServerConfiguration).VirusDefServerInfo;
             Relay = new DefinitionRelay(relay.Port, 72, DateTime.Today);
+            Agents.AvailableDefinitionsVersion = Relay.PackageVersion.ToString(CultureInfo.InvariantCulture);
             Plugin.Initialize(CultureInfo.CurrentUICulture, Agents);
             Plugin.Initialize(Server);
             Plugin.InitializeConsoleSide(Console);

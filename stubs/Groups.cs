@@ -7,11 +7,11 @@ using Obvilix.Console.Common;
 
 namespace Obvilix.Console.SDK.Groups
 {
-    /// <summary>One operation; the spellings the plug-in uses for the same test share a value.</summary>
+    /// <summary>One operation; the spellings the plug-in uses for the same test share a value (its IsLike clauses mean "differs from").</summary>
     public enum EClauseOperations
     {
-        CLAUSE_OP_EQUAL = 0, ClauseOperations_IsLike = 0,
-        CLAUSE_OP_NOT_EQUAL = 1,
+        CLAUSE_OP_EQUAL = 0,
+        CLAUSE_OP_NOT_EQUAL = 1, ClauseOperations_IsLike = 1,
         CLAUSE_OP_BIT_AND = 2,
         eLessThan = 3, ClauseOperations_IsLessThan = 3,
         eNotExist = 4

@@ -77,7 +77,7 @@ namespace Tests
         {
             Dictionary<string, string> expected = new Dictionary<string, string>
             {
-                { "WorkstationDetails", "<itemName>Def Version</itemName><itemDesc>7.0</itemDesc>" },
+                { "WorkstationDetails", "<itemName>Def Version</itemName><itemDesc>70</itemDesc>" },
                 { "LastScan", "<itemName>Quarantined</itemName><itemDesc>1</itemDesc>" },
                 { "ScanHistory", "<itemDesc>C:\\Temp\\klog.exe</itemDesc>" },
                 { "ThreatsHistory", "<Application>C:\\Users\\ann\\AppData\\toolbar.dll</Application>" },

@@ -104,7 +104,8 @@ namespace Tests
                 Assert.Equal(0, noPolicy.PolicyId);
                 Assert.Equal("", ((SetLicenseActionParams)find("antiVirusSetLicense", "WKS-01").TaskActionParams).LicenseKey);
                 Assert.Equal("", stale.License);
-                Assert.NotNull(find("antiVirusApplyAll", "WKS-03"));
+                Assert.True(find("antiVirusApplyAll", "WKS-03").Workstations.AllWorkstationsSucceeded);
+                Assert.Equal("Protected", session.StatusColumns()[fresh.Id]["Status"]);
                 Assert.Equal(0, fresh.StatusFlags & (1 << 30));
             }
             finally

@@ -123,6 +123,7 @@ namespace Tests
             Session session = ExampleStart.Start();
             try
             {
+                WorkstationTaskJobsTests.AssertUpgradeInstalledOverWks01(session, AntiVirusConstants.antiVirusViewLogs.Name, "WKS-01");
                 List<string> messages = new List<string>();
                 session.Console.MessageBoxHandler = (text, buttons) => { messages.Add(text); return DialogResult.OK; };
                 int iDialogs = 0;

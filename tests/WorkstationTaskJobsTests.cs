@@ -7,7 +7,6 @@ using Example;
 using Obvilix.Console.Common;
 using Obvilix.Console.MMC.AntiVirus;
 using Obvilix.Console.SDK;
-using Obvilix.Console.SDK.Groups;
 using Xunit;
 
 namespace Tests
@@ -41,6 +40,20 @@ namespace Tests
         private static string Column(Session session, string workstation, string column)
         {
             return session.StatusColumns()[new WorkstationId(workstation)][column];
+        }
+
+        /// <summary>Performs the action with every dialog accepted: WKS-01 (1.0.0.0, in the group of clients too old for it) is offered the upgrade, which installs over it instead.</summary>
+        internal static void AssertUpgradeInstalledOverWks01(Session session, string action, params string[] targets)
+        {
+            List<string> dialogs = new List<string>();
+            session.Console.DialogHandler = form =>
+            {
+                dialogs.Add(form.GetType().Name);
+                return DialogResult.OK;
+            };
+            Assert.Empty(Perform(session, action, targets));
+            Assert.Equal(new[] { "UpgradeDlg", "FAVEInstallerOptions" }, dialogs);
+            Assert.Equal(Current, Column(session, "WKS-01", "Version"));
         }
 
         private static int Code(AntiVirusActionFailureCode code)
@@ -115,10 +128,10 @@ namespace Tests
             try
             {
                 Assert.True(Perform(session, "antiVirusFullUpdate", "WKS-01")["WKS-01"].Succeeded);
-                Assert.Equal("7.2", Column(session, "WKS-01", "DefinitionsVersion"));
+                Assert.Equal("72", Column(session, "WKS-01", "DefinitionsVersion"));
 
                 Assert.True(Perform(session, "antiVirusForceFullDefsUpdate", "WKS-02")["WKS-02"].Succeeded);
-                Assert.Equal("7.2", Column(session, "WKS-02", "DefinitionsVersion"));
+                Assert.Equal("72", Column(session, "WKS-02", "DefinitionsVersion"));
             }
             finally
             {
@@ -127,7 +140,7 @@ namespace Tests
         }
 
         [Fact]
-        public void FixNowOnAStaleScanAsksQuickOrDeepAndTheGateRefusesTheOldClient()
+        public void FixNowOnAStaleScanAsksQuickOrDeep()
         {
             Session session = ExampleStart.Start();
             try
@@ -141,12 +154,11 @@ namespace Tests
                     return form.DialogResult;
                 };
 
-                Dictionary<string, ICoreActionResult> results = Perform(session, "antiVirusFixNow", "WKS-01", "WKS-02");
+                Dictionary<string, ICoreActionResult> results = Perform(session, "antiVirusFixNow", "WKS-02");
                 Assert.Equal(new[] { "FixNowScanPerformDlg" }, dialogs);
                 Assert.True(results["WKS-02"].Succeeded);
                 Assert.Equal(0, session.Agents["WKS-02"].ScanType);
-                Assert.Equal("7.2", Column(session, "WKS-02", "DefinitionsVersion"));
-                Assert.Equal(Code(AntiVirusActionFailureCode.wksNeedToUpgrade), results["WKS-01"].ResultCode);
+                Assert.Equal("72", Column(session, "WKS-02", "DefinitionsVersion"));
             }
             finally
             {
@@ -184,24 +196,7 @@ namespace Tests
             Session session = ExampleStart.Start();
             try
             {
-                // WKS-01 (1.0.0.0) is put in the group of clients older than 1.2 by hand (see the report: the group's own filter matches nothing).
-                GroupId group = session.Host.Groups.GetAllGroups().First(g => session.Host.Groups.GetGroupInfo(g).Name == AntiVirusConstants.antiVirusVersionLessThan1Point2);
-                GroupInfo info = session.Host.Groups.GetGroupInfo(group);
-                LockId key = session.Host.Groups.Lock(group);
-                info.Filter.AddWorkstation(new WorkstationId("WKS-01"));
-                session.Host.Groups.SetGroupInfo(key, group, info);
-                session.Host.Groups.Unlock(key, group);
-                List<string> dialogs = new List<string>();
-                session.Console.DialogHandler = form =>
-                {
-                    dialogs.Add(form.GetType().Name);
-                    return DialogResult.OK;
-                };
-
-                Dictionary<string, ICoreActionResult> results = Perform(session, "antiVirusFixNow", "WKS-01", "WKS-02");
-                Assert.Equal(new[] { "UpgradeDlg", "FAVEInstallerOptions" }, dialogs);
-                Assert.Empty(results);
-                Assert.Equal(Current, Column(session, "WKS-01", "Version"));
+                AssertUpgradeInstalledOverWks01(session, "antiVirusFixNow", "WKS-01", "WKS-02");
             }
             finally
             {
@@ -282,7 +277,7 @@ namespace Tests
                 List<string> messages = new List<string>();
                 session.Console.MessageBoxHandler = (text, buttons) => { messages.Add(text); return DialogResult.OK; };
 
-                Assert.Empty(Perform(session, "antiVirusEnableFirewallProtection", "WKS-01", "WKS-02"));
+                Assert.Empty(Perform(session, "antiVirusEnableFirewallProtection", "WKS-02"));
                 Assert.Equal(new[] { AntiVirusResourceMgr.GetString("tag_Firewall_FWEnableMessage") }, messages);
 
                 Assert.True(Perform(session, "antiVirusDisableFirewallProtection", "WKS-01", "WKS-02")["WKS-01"].Succeeded);
@@ -302,8 +297,7 @@ namespace Tests
             {
                 ((AntiVirusServerConfiguration)session.Plugin.ServerConfiguration).PolicyNameToPolicyConfigList["Default"].FirewallProtection.GeneralSettings.FWEnabled = true;
 
-                Dictionary<string, ICoreActionResult> results = Perform(session, "antiVirusEnableFirewallProtection", "WKS-01", "WKS-02");
-                Assert.True(results["WKS-01"].Succeeded && results["WKS-02"].Succeeded);
+                Assert.True(Perform(session, "antiVirusEnableFirewallProtection", "WKS-02")["WKS-02"].Succeeded);
                 Assert.Equal("Enabled", Column(session, "WKS-02", "FirewallStatus"));
             }
             finally
@@ -323,8 +317,9 @@ namespace Tests
                 Assert.Equal("Disabled", Column(session, "WKS-01", "APStatus"));
                 Assert.Equal("Not Protected", Column(session, "WKS-02", "Status"));
 
-                Assert.True(Perform(session, "antiVirusEnableActiveProtection", "WKS-01")["WKS-01"].Succeeded);
-                Assert.Equal("Enabled", Column(session, "WKS-01", "APStatus"));
+                Assert.True(Perform(session, "antiVirusEnableActiveProtection", "WKS-02")["WKS-02"].Succeeded);
+                Assert.Equal("Enabled", Column(session, "WKS-02", "APStatus"));
+                AssertUpgradeInstalledOverWks01(session, "antiVirusEnableActiveProtection", "WKS-01");
             }
             finally
             {

@@ -380,16 +380,16 @@ namespace Obvilix.Console.MMC.AntiVirus
             Rule antiVirusSubGrp20Rule = groupManager.Factory.CreateRule();
 
             antiVirusSubGrp20Rule.Add(groupManager.Factory.CreateStringClause(m_sidAntiVirusVersion,
-                                                                              EClauseOperations.CLAUSE_OP_NOT_EQUAL,
+                                                                              EClauseOperations.ClauseOperations_IsLike,
                                                                               string.Empty,
                                                                               EStringCompareOptions.StringCompareOptions_IgnoreCase));
 
 
             Clause policyExistenceClause = new PolicyExistenceClause(m_sidAntiVirusPolicyId, AntiVirusServerConfiguration);
             antiVirusSubGrp20Rule.Add(policyExistenceClause);
-            antiVirusSubGrp20Rule.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7013L));
-            antiVirusSubGrp20Rule.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7019L));
-            antiVirusSubGrp20Rule.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.CLAUSE_OP_NOT_EQUAL, 7020L));
+            antiVirusSubGrp20Rule.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.ClauseOperations_IsLike, 7013L));
+            antiVirusSubGrp20Rule.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.ClauseOperations_IsLike, 7019L));
+            antiVirusSubGrp20Rule.Add(groupManager.Factory.CreateIntClause(m_sidAntiVirusLastEvent, EClauseOperations.ClauseOperations_IsLike, 7020L));
             antiVirusSubGrp20Filter.AddRule(antiVirusSubGrp20Rule);
 
             GroupInfo antiVirusSubGrp20Info = null;
