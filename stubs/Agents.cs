@@ -132,6 +132,8 @@ namespace Obvilix.Console.SDK
         private readonly AgentNetwork m_net;
         private int m_iScanGeneration;
         private int m_iNextQid;
+        /// <summary>The folders and drives of a running custom scan (its FILELIST); null for a quick or deep scan of the whole workstation.</summary>
+        private List<string> m_scanFolders;
 
         public Agent(AgentNetwork net, XElement w)
         {
@@ -363,9 +365,15 @@ namespace Obvilix.Console.SDK
                 return 10;
             }
             int type = 0;
+            m_scanFolders = null;
             try
             {
-                int.TryParse(XElement.Parse(setting).Element("SCANTYPE")?.Value, out type);
+                XElement scanSetting = XElement.Parse(setting);
+                int.TryParse(scanSetting.Element("SCANTYPE")?.Value, out type);
+                if (type == 2)
+                {
+                    m_scanFolders = scanSetting.Descendants("PATHNAME").Select(p => p.Value.TrimEnd('\\') + "\\").ToList();
+                }
             }
             catch (XmlException)
             {
@@ -413,7 +421,8 @@ namespace Obvilix.Console.SDK
 
         private void FinishScan(DateTime start, bool aborted)
         {
-            List<XElement> found = aborted ? new List<XElement>() : Threats.ToList();
+            List<XElement> found = aborted ? new List<XElement>() : Threats.Where(t => m_scanFolders == null
+                || m_scanFolders.Any(f => ((string)t.Attribute("Path") ?? "").StartsWith(f, StringComparison.OrdinalIgnoreCase))).ToList();
             DateTime now = DateTime.Now;
             foreach (XElement threat in found)
             {

@@ -86,6 +86,7 @@ namespace Tests
                 List<TaskStatus> completed = new List<TaskStatus>();
                 session.Host.Tasks.TaskCompleted += status => { lock (completed) { completed.Add(status); } };
                 bool bScanNowWithoutFolder = true;
+                string[] folders = { "Temp" };
                 session.Console.DialogHandler = form =>
                 {
                     TreeView tree = Find<TreeView>(form, t => true);
@@ -98,14 +99,22 @@ namespace Tests
                     PumpUntil(() => drive.Nodes.Count == 2 && drive.Nodes[0].Text != "");
                     foreach (TreeNode folder in drive.Nodes)
                     {
-                        folder.Checked = true;
+                        folder.Checked = folders.Contains(folder.Text);
                     }
                     scanNow.PerformClick();
                     return form.DialogResult;
                 };
+                Agent agent = session.Agents["WKS-01"];
                 session.Perform(AntiVirusConstants.antiVirusScan_Custom.Name, new List<string> { "WKS-01" });
-
+                PumpUntil(() => !agent.ScanRunning);
                 Assert.False(bScanNowWithoutFolder);
+                Assert.Contains(agent.Threats, t => (string)t.Attribute("Name") == "Worm.Mail");
+
+                completed.Clear();
+                folders = new[] { "Users", "Temp" };
+                session.Perform(AntiVirusConstants.antiVirusScan_Custom.Name, new List<string> { "WKS-01" });
+                PumpUntil(() => !agent.ScanRunning);
+                Assert.Contains(agent.Quarantine, q => (string)q.Attribute("TNAME") == "Worm.Mail");
                 TaskStatus scan = completed.Single(s => s.TaskActionParams.ActionId.Equals(AntiVirusConstants.antiVirusScan_Custom));
                 Assert.True(scan.Workstations.AllWorkstationsSucceeded);
                 Assert.Contains("<SCANTYPE>2</SCANTYPE>", ((ScanActionParams)scan.TaskActionParams).OptionalParamString);
