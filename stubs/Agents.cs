@@ -133,7 +133,7 @@ namespace Obvilix.Console.SDK
         private int m_iScanGeneration;
         private int m_iNextQid;
         /// <summary>The folders and drives of a running custom scan (its FILELIST); null for a quick or deep scan of the whole workstation.</summary>
-        private List<string> m_scanFolders;
+        private List<string> m_lstScanFolders;
 
         public Agent(AgentNetwork net, XElement w)
         {
@@ -365,14 +365,14 @@ namespace Obvilix.Console.SDK
                 return 10;
             }
             int type = 0;
-            m_scanFolders = null;
+            m_lstScanFolders = null;
             try
             {
                 XElement scanSetting = XElement.Parse(setting);
                 int.TryParse(scanSetting.Element("SCANTYPE")?.Value, out type);
                 if (type == 2)
                 {
-                    m_scanFolders = scanSetting.Descendants("PATHNAME").Select(p => p.Value.TrimEnd('\\') + "\\").ToList();
+                    m_lstScanFolders = scanSetting.Descendants("PATHNAME").Select(p => p.Value.TrimEnd('\\') + "\\").ToList();
                 }
             }
             catch (XmlException)
@@ -421,8 +421,8 @@ namespace Obvilix.Console.SDK
 
         private void FinishScan(DateTime start, bool aborted)
         {
-            List<XElement> found = aborted ? new List<XElement>() : Threats.Where(t => m_scanFolders == null
-                || m_scanFolders.Any(f => ((string)t.Attribute("Path") ?? "").StartsWith(f, StringComparison.OrdinalIgnoreCase))).ToList();
+            List<XElement> found = aborted ? new List<XElement>() : Threats.Where(t => m_lstScanFolders == null
+                || m_lstScanFolders.Any(f => ((string)t.Attribute("Path") ?? "").StartsWith(f, StringComparison.OrdinalIgnoreCase))).ToList();
             DateTime now = DateTime.Now;
             foreach (XElement threat in found)
             {
