@@ -87,16 +87,18 @@ namespace Tests
                 session.Host.Tasks.TaskCompleted += status => { lock (completed) { completed.Add(status); } };
                 bool bScanNowWithoutFolder = true;
                 string[] folders = { "Temp" };
+                string drives = null;
                 session.Console.DialogHandler = form =>
                 {
                     TreeView tree = Find<TreeView>(form, t => true);
                     Button scanNow = Button(form, "tag_CustomScanScrnDlg_btnScanNow");
                     Button(form, "tag_CustomScanScrnDlg_btnBrowse").PerformClick();
-                    PumpUntil(() => tree.Nodes.Count == 2);
+                    PumpUntil(() => tree.Nodes.Count > 0);
+                    drives = string.Join(" ", tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
                     bScanNowWithoutFolder = scanNow.Enabled;
                     TreeNode drive = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "C:");
                     drive.Expand();
-                    PumpUntil(() => drive.Nodes.Count == 2 && drive.Nodes[0].Text != "");
+                    PumpUntil(() => drive.Nodes[0].Text != "");
                     foreach (TreeNode folder in drive.Nodes)
                     {
                         folder.Checked = folders.Contains(folder.Text);
@@ -119,6 +121,14 @@ namespace Tests
                 Assert.True(scan.Workstations.AllWorkstationsSucceeded);
                 Assert.Contains("<SCANTYPE>2</SCANTYPE>", ((ScanActionParams)scan.TaskActionParams).OptionalParamString);
                 Assert.Contains(@"<FILELIST><PATHNAME>C:\Users</PATHNAME><PATHNAME>C:\Temp</PATHNAME></FILELIST>", ((ScanActionParams)scan.TaskActionParams).OptionalParamString);
+
+                folders = new[] { "Temp" };
+                Agent other = session.Agents["WKS-02"];
+                session.Perform(AntiVirusConstants.antiVirusScan_Custom.Name, new List<string> { "WKS-02" });
+                PumpUntil(() => !other.ScanRunning);
+                Assert.Equal("C:", drives);
+                Assert.False(bScanNowWithoutFolder);
+                Assert.Contains(other.Quarantine, q => (string)q.Attribute("TNAME") == "Spyware.Keylog");
             }
             finally
             {

@@ -287,6 +287,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                     {
                         if (selectedWorkstations.Count == 1)
                         {
+                            m_CustomScanDlg.SelectedWorkstations = selectedWorkstations;
                             m_CustomScanDlg.StartPosition = FormStartPosition.CenterScreen;
                             this.OwnerConsole.ShowDialog(m_CustomScanDlg);
                         }

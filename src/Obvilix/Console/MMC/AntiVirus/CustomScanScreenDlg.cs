@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Security;
 using System.Text;
 using System.Windows.Forms;
@@ -35,6 +36,20 @@ namespace Obvilix.Console.MMC.AntiVirus
             m_selectedWorkstations = i_selectedWorkstations;
             m_Tracer = new Tracing("Anti Virus", "CustomScanScreenDlg");
             InitializeControls();
+        }
+
+        public TaskWorkstations SelectedWorkstations
+        {
+            get { return m_selectedWorkstations; }
+            set
+            {
+                if (!value.WorkstationIds.SequenceEqual(m_selectedWorkstations.WorkstationIds))
+                {
+                    m_tvFileSystem.Nodes.Clear();
+                    UpdateScanNowButton();
+                }
+                m_selectedWorkstations = value;
+            }
         }
 
         private void InitializeControls()
