@@ -97,7 +97,7 @@ namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
             {
                 if (strRule.Contains(")"))
                 {
-                    return strRule.Insert(strRule.IndexOf(")"), " classtype: " + strClassTypeValue + ";");
+                    return strRule.Insert(strRule.LastIndexOf(")"), " classtype: " + strClassTypeValue + ";");
                 }
                 else
                 {
@@ -156,12 +156,12 @@ namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
             String strCategory = comboCategory.SelectedItem.ToString();
             if (m_DictCategorylexicon.ContainsKey(strCategory))
             {
-                txtRule.Text = UpdateClassType(txtRule.Text.Trim().ToLower(), strCategory);
+                txtRule.Text = UpdateClassType(txtRule.Text.Trim(), strCategory);
                 SetPriority(strCategory.ToLower());
             }
             else
             {
-                txtRule.Text = UpdateClassType(txtRule.Text.Trim().ToLower(), "unknown");
+                txtRule.Text = UpdateClassType(txtRule.Text.Trim(), "unknown");
             }
 
         }
