@@ -218,12 +218,12 @@ namespace Obvilix.Console.MMC.AntiVirus
                     osInfo.OsType = OsType.Win2K;
             }
 
-            osInfo.iServicePack = Int32.Parse(osInfoItems[6]);
+            osInfo.iServicePack = Int32.Parse(osInfoItems[b + 4]);
 
             //get OS Bit
-            if (osInfoItems[10].Equals("32"))
+            if (osInfoItems[b + 8].Equals("32"))
                 osInfo.OsBit = OsBit.Bit32;
-            if (osInfoItems[10].Equals("64"))
+            if (osInfoItems[b + 8].Equals("64"))
                 osInfo.OsBit = OsBit.Bit64;
 
             return osInfo;
