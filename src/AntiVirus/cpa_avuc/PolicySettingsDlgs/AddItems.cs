@@ -225,8 +225,7 @@ new System.Text.RegularExpressions.Regex(@"^(([a-zA-Z]\:)|(\\))(\\{1}|((\\{1})[^
                     if (
                         String.IsNullOrEmpty(strExtName)
                         || String.IsNullOrEmpty(strFilelName)
-                        || strFilelName.Contains("*")
-                        || strExtName.Length < 3)
+                        || strFilelName.Contains("*"))
                     {
                         MessageBox.Show(AntiVirusResourceMgr.GetString("tag_Message_enterValidFileName"), AntiVirusResourceMgr.GetString("tag_av_ProductMotto"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         this.txtFileName.Focus();
