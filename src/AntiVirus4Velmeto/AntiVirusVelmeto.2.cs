@@ -120,8 +120,10 @@ namespace Obvilix.Console.MMC.AntiVirus
 					SaveConfiguration(base.OwnerConsole);
 					this.CreatePolicyGroupIfRequired(((ICoreBase)base.OwnerConsole).GroupsManager, i_strPolicyName);
 				}
-				catch
+				catch (Exception ex)
 				{
+					this.TraceLog("AddNewPolicy failed for policy " + i_strPolicyName + ": " + ex.Message, EventLogEntryType.Error);
+					throw;
 				}
 			}
 		}
