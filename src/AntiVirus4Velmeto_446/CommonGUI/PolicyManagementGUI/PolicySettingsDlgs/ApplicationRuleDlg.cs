@@ -144,7 +144,7 @@ namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
                         txtbxFilePathOrName.Focus();
                         return;
                     }
-                    else if (!Path.IsPathRooted(txtbxFilePathOrName.Text.Trim()))
+                    else if (Path.IsPathRooted(txtbxFilePathOrName.Text.Trim()))
                     {
                         MessageBox.Show(AntiVirusResourceMgr.GetString("tag_Message_enterValidPath"), AntiVirusResourceMgr.GetString("tag_av_ProductMotto"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         txtbxFilePathOrName.Focus();
