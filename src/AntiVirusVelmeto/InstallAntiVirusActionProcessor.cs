@@ -115,13 +115,17 @@ namespace Obvilix.Console.MMC.AntiVirus
                                                 "msiFilenameAndPath", "string", strSofFileName,
                                                 "commandLineOptions", "string", strCmdLineParams },
                                             out outVars);
+                    if (cr.Failed)
+                    {
+                        taskResult = TaskActionResult.CreateTaskCommunicationResult(cr);
+                    }
 
                     List<WorkstationId> wksIdList = new List<WorkstationId>();
                     wksIdList.Add(info.WorkstationId);
                     AccessHelper.GetStatusData(wksIdList);
                                 
                     int staleStatusCount = 0;
-                    while (staleStatusCount <= 30) 
+                    while (!cr.Failed && staleStatusCount <= 30) 
                     {
                         int istatusFlags = 0;
 
