@@ -118,7 +118,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                 foreach (StatusItemId statusItemKey in dictStatusItem.Keys)
                 {
                     Object wksStatusItem = wsStastus.GetStatusItemValue(statusItemKey);
-                    if (String.IsNullOrEmpty(wksStatusItem.ToString()))
+                    if (wksStatusItem == null || String.IsNullOrEmpty(wksStatusItem.ToString()))
                     {
                         m_tracer.Trace("Warning# Wks ststus returned was empty for Status of " + statusItemKey + ". Retrying to get the status in 15 sec...");
                         Thread.Sleep(15 * 1000);
