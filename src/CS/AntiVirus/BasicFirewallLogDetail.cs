@@ -87,7 +87,7 @@ namespace Obvilix.Console.MMC.AntiVirus
             writer.WriteAttributeString("Icmp_Type", ICMPType.ToString());
             writer.WriteAttributeString("Icmp_Code", ICMPCode.ToString());
             writer.WriteAttributeString("ProcessID", ProcessId.ToString());
-            writer.WriteAttributeString("Application", NetworkEventApplication.ToString());
+            writer.WriteAttributeString("Application", NetworkEventApplication);
             writer.WriteAttributeString("IsRuleDataSet", IsRuleDataSet.ToString().ToLower());
             writer.WriteAttributeString("RuleTypeEnum", Convert.ToInt32(RuleTypeEnum).ToString());
         }
