@@ -63,5 +63,18 @@ namespace Obvilix.Console.MMC.AntiVirus
             ProgramRules = new List<ApplicationRule>();
             NetworkRules = new List<NetworkRule>();
         }
+
+        public string ToXMLString()
+        {
+            List<string> events = new List<string>();
+            ProcessProtection.ForEach(log => events.Add(log.ToXMLString()));
+            PacketsToUnopenPorts.ForEach(log => events.Add(log.ToXMLString()));
+            AdapterEvent.ForEach(log => events.Add(log.ToXMLString()));
+            IntrusionDetectionSystem.ForEach(log => events.Add(log.ToXMLString()));
+            AdvancedRules.ForEach(log => events.Add(log.ToXMLString()));
+            ProgramRules.ForEach(log => events.Add(log.ToXMLString()));
+            NetworkRules.ForEach(log => events.Add(log.ToXMLString()));
+            return String.Concat(events).Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
+        }
     }
 }

@@ -60,11 +60,11 @@ namespace Obvilix.Console.MMC.AntiVirus
             }
 
             strXml += AntiVirusLogs.ToXMLString();
-            strXml += AntiVirusLogs.ToXMLString();
+            strXml += FirewallLogs.ToXMLString();
 
-            foreach (SystemEventLogDetails SysEvent in SystemEventLogs)
+            foreach (WebFilterLogDetail WebFilterLog in WebFilteringLogs)
             {
-                strXml += SysEvent.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "");
+                strXml += WebFilterLog.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "");
             }
 
             strXml += "</AllEvent>";
@@ -487,7 +487,7 @@ namespace Obvilix.Console.MMC.AntiVirus
             {
                 IdsEvent.RuleId = Int64.Parse(NetworkEventNode.Attributes.GetNamedItem("RuleID").Value);
                 IdsEvent.RuleLevelEnum = (RuleAction)Enum.Parse(typeof(RuleAction), NetworkEventNode.Attributes.GetNamedItem("RuleLevelEnum").Value);
-                IdsEvent.Direction = (AdvanceRuleDirection)Enum.Parse(typeof(RuleAction), NetworkEventNode.Attributes.GetNamedItem("DirectionEnum").Value);
+                IdsEvent.Direction = (AdvanceRuleDirection)Enum.Parse(typeof(AdvanceRuleDirection), NetworkEventNode.Attributes.GetNamedItem("DirectionEnum").Value);
                 IdsEvent.RemoteAddress = NetworkEventNode.Attributes.GetNamedItem("RemoteAddress").Value;
                 IdsEvent.Category = NetworkEventNode.Attributes.GetNamedItem("Category").Value;
                 IdsEvent.Message = NetworkEventNode.Attributes.GetNamedItem("Msg").Value;
@@ -553,7 +553,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                 advancedRule.Application = FilterRuleNode.Attributes.GetNamedItem("Application").Value;
                 advancedRule.ActionEnum = (RuleAction)Enum.Parse(typeof(RuleAction), FilterRuleNode.Attributes.GetNamedItem("ActionEnum").Value);
                 advancedRule.DirectionEnum = (AdvanceRuleDirection)Enum.Parse(typeof(AdvanceRuleDirection), FilterRuleNode.Attributes.GetNamedItem("DirectionEnum").Value);
-                advancedRule.RuleType = (NetworkEventRuleTypeEnum)Enum.Parse(typeof(RuleAction), FilterRuleNode.Attributes.GetNamedItem("RuleTypeEnum").Value);
+                advancedRule.RuleType = (NetworkEventRuleTypeEnum)Enum.Parse(typeof(NetworkEventRuleTypeEnum), FilterRuleNode.Attributes.GetNamedItem("RuleTypeEnum").Value);
                 advancedRule.ClientRuleData = FilterRuleNode.Attributes.GetNamedItem("ClientRuleData").Value;
 
                 if (FilterRuleNode.Attributes.GetNamedItem("RuleData") != null)
