@@ -785,7 +785,7 @@ namespace Obvilix.Console.MMC.AntiVirus
         {
             if (actionId.Equals(m_exportAVReportAction.ActionId))
             {
-                if (OwnerConsole == null)
+                if (OwnerConsole == null && MultiServerOwnerConsole == null)
                 {
                     m_tracer.Error("OwnerConsole is null");
                     return;
