@@ -96,7 +96,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                 writer.WriteAttributeString("Description", Decs);
                 writer.WriteAttributeString("Application", Application);
                 writer.WriteAttributeString("ActionEnum", Convert.ToInt32(ActionEnum).ToString());
-                writer.WriteAttributeString("DirectionEnum", Convert.ToInt32(Direction).ToString());
+                writer.WriteAttributeString("DirectionEnum", Convert.ToInt32(DirectionEnum).ToString());
                 writer.WriteAttributeString("RuleData", RuleData);
                 writer.WriteAttributeString("RuleTypeEnum", Convert.ToInt32(RuleType).ToString());
                 writer.WriteAttributeString("ClientRuleData", ClientRuleData);
