@@ -231,8 +231,8 @@ namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
             this.lblEmailPortSettings = new System.Windows.Forms.Label();
             this.lblInbound = new System.Windows.Forms.Label();
             this.lblOutbound = new System.Windows.Forms.Label();
-            this.txtbxInbound = new System.Windows.Forms.TextBox();
-            this.txtbxOutbound = new System.Windows.Forms.TextBox();
+            this.txtbxInbound = this.m_ntbInbound = new NumericTextBox();
+            this.txtbxOutbound = this.m_ntbOutbound = new NumericTextBox();
             this.lblEmailProtection = new System.Windows.Forms.Label();
             this.gbWorkstationSettings = new System.Windows.Forms.GroupBox();
             this.pctbxEmailProtection = new System.Windows.Forms.PictureBox();
