@@ -465,7 +465,7 @@ namespace Obvilix.Console.MMC.AntiVirus
             node = rootNode.SelectSingleNode("SOURCE");
 
             
-            String strTextHolder = node.InnerText;
+            String strTextHolder = "";
             if (node != null)
             {
                 strTextHolder = node.InnerText.ToString();
@@ -482,7 +482,10 @@ namespace Obvilix.Console.MMC.AntiVirus
             {
                 strTextHolder = AntiVirusResourceMgr.GetString("tag_Run_Type_EmailAV");
             }
-            node.InnerText = strTextHolder;
+            if (node != null)
+            {
+                node.InnerText = strTextHolder;
+            }
             return ConfigXmlDoc.OuterXml;
         }
          /// <summary>
