@@ -44,7 +44,7 @@ namespace Obvilix.Console.MMC.AntiVirus
             m_PrevReleasedProductMsiProductCodes.Add("3.40", new MsiProductCodes() { ProductCodeFor32bitInstaller = "{ED400A08-3670-467E-8B23-E4DB9E828BB7}", ProductCodeFor64bitInstaller = "{7980B924-8939-42C4-9382-368A9F7BE9C6}" });
             m_PrevReleasedProductMsiProductCodes.Add("3.50", new MsiProductCodes() { ProductCodeFor32bitInstaller = "{079EEC72-1AB8-43B4-8ECC-C73A5B9E3CD2}", ProductCodeFor64bitInstaller = "{5C60FB51-9379-461E-809F-5BCE6CD76593}" });
 
-            m_PrevReleasedProductMsiProductCodes.Add("4.0", new MsiProductCodes() { ProductCodeFor32bitInstaller = "{0B61967D-23A8-4471-AD62-6903855A0758}", ProductCodeFor64bitInstaller = "{0B61967D-23A8-4471-AD62-6903855A0758}" });
+            m_PrevReleasedProductMsiProductCodes.Add("4.00", new MsiProductCodes() { ProductCodeFor32bitInstaller = "{0B61967D-23A8-4471-AD62-6903855A0758}", ProductCodeFor64bitInstaller = "{0B61967D-23A8-4471-AD62-6903855A0758}" });
             m_PrevReleasedProductMsiProductCodes.Add("4.10", new MsiProductCodes() { ProductCodeFor32bitInstaller = "{32239014-05DF-49AB-9A28-F3BC400A0426}", ProductCodeFor64bitInstaller = "{32239014-05DF-49AB-9A28-F3BC400A0426}" });
             m_PrevReleasedProductMsiProductCodes.Add("4.11", new MsiProductCodes() { ProductCodeFor32bitInstaller = "{3C42143B-B5A8-4891-9CF9-71E94EA99594}", ProductCodeFor64bitInstaller = "{3C42143B-B5A8-4891-9CF9-71E94EA99594}" });
             m_PrevReleasedProductMsiProductCodes.Add("4.12", new MsiProductCodes() { ProductCodeFor32bitInstaller = "{5F8CBA5F-8AF7-4A28-B074-54352B9EF65A}", ProductCodeFor64bitInstaller = "{5F8CBA5F-8AF7-4A28-B074-54352B9EF65A}" });
@@ -178,7 +178,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                 statusDataResult.Data.TryGetValue(actionThreadProcInfo.WorkstationId, out workstationStatus);
                 StatusItemId statusFlagsItemId = new StatusItemId(AntiVirusConstants.ProductId, "StatusFlags");
                 bool flag = ((uint)uint.Parse(workstationStatus.GetStatusItemValue(statusFlagsItemId).ToString())
-                                                       & 64u) == 1u;
+                                                       & 64u) != 0u;
 
                 // if result is not return in time.
                 if (bg_action_result == RefreshStatus.TIMEDOUT)
@@ -204,7 +204,7 @@ namespace Obvilix.Console.MMC.AntiVirus
         private string GetMsiProductCode(VersionNumber installedProductVeserion, OsBit wksOsBit)
         {
             String prodMsi = "";
-            String version = String.Format("{0}.{1}", installedProductVeserion.Major, ((installedProductVeserion.Minor * 10) + installedProductVeserion.Hotfix));
+            String version = String.Format("{0}.{1:00}", installedProductVeserion.Major, ((installedProductVeserion.Minor * 10) + installedProductVeserion.Hotfix));
             if (m_PrevReleasedProductMsiProductCodes.ContainsKey(version))
             {
                 MsiProductCodes msiProductCodes = m_PrevReleasedProductMsiProductCodes[version];
