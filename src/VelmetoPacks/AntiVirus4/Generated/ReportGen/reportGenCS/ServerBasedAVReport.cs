@@ -311,14 +311,12 @@ namespace Obvilix.Console.MMC.AntiVirus
           if (console.HasVelmeto(AntiVirusConstants.ProductId))
           {
             AddReportTask(console, param, selectedWorkstations);
-            m_tasksAddedCount++;
           }
         }
       }
       else
       {
           AddReportTask(OwnerConsole, param, selectedWorkstations);
-          m_tasksAddedCount++;
       }
 
     }
@@ -330,6 +328,7 @@ namespace Obvilix.Console.MMC.AntiVirus
       task.DisplayOptions = EDisplayOptions.ProgressAndResults;
       task.Behaviour = ActionBehaviour.CreateReportActionBehaviour();
       console.TaskProcessor.SubscribeToTaskEvents(task.Id, ETaskEventType.eTaskCompleted, this);
+      m_tasksAddedCount++;
       console.TaskProcessor.EnqueueTask(task);
     }
 
