@@ -38,6 +38,8 @@ namespace Obvilix.Console.MMC.AntiVirus
         {
             try
             {
+                _AlertModelAutoResetEvent = new AutoResetEvent(false);
+                _ContinueAlertModelDetectionThread = true;
                 _AlertModelDetectionThread = new Thread(CheckIfAlertNeedsToBeAddedThread);
                 _AlertModelDetectionThread.IsBackground = true; // allow application to end
                 _AlertModelDetectionThread.Start();
@@ -50,8 +52,6 @@ namespace Obvilix.Console.MMC.AntiVirus
 
         private void CheckIfAlertNeedsToBeAddedThread()
         {
-            _AlertModelAutoResetEvent = new AutoResetEvent(false);
-            _ContinueAlertModelDetectionThread = true;
             TimeSpan interval = new TimeSpan(0, 0, 0, 0, -1);
 
             DateTime currentTime = DateTime.Now;
@@ -117,6 +117,7 @@ namespace Obvilix.Console.MMC.AntiVirus
                     {
                         _AlertModelAutoResetEvent.Set();
                     }
+                    _AlertModelDetectionThread.Join();
                 }
                 catch (Exception e)
                 {
