@@ -196,7 +196,7 @@ namespace Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs
                         return;
                     }
 
-                    if (!Path.IsPathRooted(txtProgramPath.Text.Trim()))
+                    if (Path.IsPathRooted(txtProgramPath.Text.Trim()))
                     {
                         MessageBox.Show(AntiVirusResourceMgr.GetString("tag_Message_enterValidPath"), AntiVirusResourceMgr.GetString("tag_av_ProductMotto"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         txtProgramPath.Focus();
