@@ -1,6 +1,7 @@
 using System.Reflection;
 using System.Windows.Forms;
 using Obvilix.Console.MMC.AntiVirus;
+using Obvilix.Console.MMC.AntiVirus.PolicySettingsDlgs;
 using Xunit;
 
 namespace Tests
@@ -30,6 +31,7 @@ namespace Tests
             rule.Protocols.Add(new Protocols { ValueEnum = ProtocolValue.TCP });
             rule.LocalPorts.Add(new Ports { PortType = PortType.Range, PortStart = 80, PortEnd = 90 });
             policy.FirewallProtection.AdvanceExceptions.Add(rule);
+            policy.FirewallProtection.ApplicationExceptions.Add(new ApplicationExceptions { AppName = "Any other application", AppPath = "" });
 
             using (PolicyControlCenterDlg dlg = new PolicyControlCenterDlg(policy, false, "Admin", null))
             {
@@ -51,6 +53,17 @@ namespace Tests
 
                 Form advance = Page<Form>(dlg, "advanceExceptionsDlg");
                 Find<DataGridView>(advance, "dgvAdvException").Rows[0].Cells[0].Value = "Web2";
+
+                Form applications = Page<Form>(dlg, "applicationExceptionsDlg");
+                DataGridView programs = Find<DataGridView>(applications, "dgvAppException");
+                using (ApplicationRuleDlg ruleDlg = new ApplicationRuleDlg((GenericDataGridView.GenericDataGridView)programs, "Rule"))
+                {
+                    ruleDlg.Show();
+                    Find<TextBox>(ruleDlg, "txtbxName").Text = "Notepad";
+                    Find<TextBox>(ruleDlg, "txtbxFilePathOrName").Text = "notepad.exe";
+                    Find<Button>(ruleDlg, "btnAdd").PerformClick();
+                }
+                Assert.Equal("notepad.exe", programs.Rows[programs.Rows.Count - 2].Cells[1].Value);
 
                 foreach (Form page in new Form[] { updates, proxy, network, zones, advance })
                 {
