@@ -99,7 +99,7 @@ namespace Obvilix.Console.SDK
     {
         private const string DateFormat = "MM/dd/yyyy h:mm:ss tt";
 
-        /// <summary>The plug-in's VirusDefServerStatus (src/AntiVirus/Code/Common.cs): AntiVirusUpdateEngine_Success.</summary>
+        /// <summary>The plug-in's VirusDefServerStatus (src/Obvilix/Console/MMC/AntiVirus/Common.cs): AntiVirusUpdateEngine_Success.</summary>
         public const int StatusSuccess = 4;
 
         /// <summary>The plug-in's VirusDefServerStatus: AntiVirusUpdateEngine_LicExpired.</summary>
