@@ -25,15 +25,15 @@ namespace Obvilix.Console.MMC.AntiVirus
             string strXml = "";
             foreach (ScanLogDetails scanLog in ScanLogs)
             {
-                strXml += scanLog.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", "");
+                strXml += scanLog.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
             }
             foreach (APLogDetails apLog in ActiveProtectionLogs)
             {
-                strXml += apLog.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", "");
+                strXml += apLog.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
             }
             foreach (EPLogDetails epLog in EmailProtectionLogs)
             {
-                strXml += epLog.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", "");
+                strXml += epLog.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
             }
             return strXml;
         }
@@ -66,15 +66,36 @@ namespace Obvilix.Console.MMC.AntiVirus
 
         public string ToXMLString()
         {
-            List<string> events = new List<string>();
-            ProcessProtection.ForEach(log => events.Add(log.ToXMLString()));
-            PacketsToUnopenPorts.ForEach(log => events.Add(log.ToXMLString()));
-            AdapterEvent.ForEach(log => events.Add(log.ToXMLString()));
-            IntrusionDetectionSystem.ForEach(log => events.Add(log.ToXMLString()));
-            AdvancedRules.ForEach(log => events.Add(log.ToXMLString()));
-            ProgramRules.ForEach(log => events.Add(log.ToXMLString()));
-            NetworkRules.ForEach(log => events.Add(log.ToXMLString()));
-            return String.Concat(events).Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
+            string strXml = "";
+            foreach (HIPSLogDetail hipsLog in ProcessProtection)
+            {
+                strXml += hipsLog.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
+            }
+            foreach (PacketsToUnopenedPortEvent packetEvent in PacketsToUnopenPorts)
+            {
+                strXml += packetEvent.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
+            }
+            foreach (AdapterEvent adapterEvent in AdapterEvent)
+            {
+                strXml += adapterEvent.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
+            }
+            foreach (IDSEvent idsEvent in IntrusionDetectionSystem)
+            {
+                strXml += idsEvent.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
+            }
+            foreach (FilterRule advancedRule in AdvancedRules)
+            {
+                strXml += advancedRule.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
+            }
+            foreach (ApplicationRule programRule in ProgramRules)
+            {
+                strXml += programRule.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
+            }
+            foreach (NetworkRule networkRule in NetworkRules)
+            {
+                strXml += networkRule.ToXMLString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\" standalone=\"yes\"?>", "");
+            }
+            return strXml;
         }
     }
 }
